@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class GiveKey : MonoBehaviour {
+
+	// Use this for initialization
+		private GameObject player;
+	
+	void Start () {
+	// Delayed one second so the player object has time to spawn before it is looked up.
+	Invoke("SetPlayer", 1);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	
+	void SetPlayer(){
+		player = GameObject.Find("AdvancedDemoPlayer(Clone)");
+	}
+	
+	/// <summary>
+	/// A touch within the first second leaves player null and throws before the key is given.
+	/// </summary>
+	void OnTriggerEnter (Collider col){
+if(col.tag == "Player") {
+		
+
+		vp_SimpleHUD simHud = player.GetComponent<vp_SimpleHUD>();
+		simHud.PassOutsideMessage("Key obtained!");
+		
+		PlaySounds soundToPlay = player.GetComponent<PlaySounds>();
+		soundToPlay.Key_Pickup();
+		GiveKey giveKeyScript = player.GetComponent<GiveKey>();
+		
+		// The unlock flag is static, so it holds across every door reading it until reset.
+		RotateDoorKey.unlocked = true;
+		Destroy(gameObject);
+	}
+	}
+}

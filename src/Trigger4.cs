@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Trigger4 : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start ()
+	{
+		if (HUDIndicatorManager.showEntry4 == 1)
+		{
+			Destroy(this.gameObject.GetComponent<Trigger4>());
+		}
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.tag == "Player")
+		{
+			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
+			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
+			test2.PassOutsideMessage("New journal entry!");
+			HUDIndicatorManager.showEntry4 = 1;
+			// Destroys the whole zone object, unlike Start, which strips just this component for
+			// an already unlocked entry.
+			Destroy(gameObject);
+		}
+	}
+}

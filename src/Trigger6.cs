@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Trigger6 : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start ()
+	{
+		if (HUDIndicatorManager.showEntry6 == 1)
+		{
+			Destroy(this.gameObject.GetComponent<Trigger6>());
+		}
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.tag == "Player")
+		{
+			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
+			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
+			test2.PassOutsideMessage("New journal entry!");
+			HUDIndicatorManager.showEntry6 = 1;
+			// Removes the entire zone object, while Start only removes this component once the
+			// entry is already unlocked.
+			Destroy(gameObject);
+		}
+	}
+}

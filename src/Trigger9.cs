@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Trigger9 : MonoBehaviour {
+	
+	private bool onlyonce;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		onlyonce = false;
+		if (HUDIndicatorManager.showEntry9 == 1)
+		{
+			Destroy(this.gameObject.GetComponent<Trigger9>());
+		}
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.tag == "Player")
+		{
+			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
+			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
+			test2.PassOutsideMessage("New journal entry!");
+			HUDIndicatorManager.showEntry9 = 1;
+			// Removes the whole zone object, while Start removes only this component when entry
+			// nine is already unlocked.
+			Destroy(gameObject);
+		}
+	}
+}
