@@ -1,0 +1,35 @@
+// Stand-in for Unity Standard Assets' image effects: ImageEffectBase (a shader and the material made from it) and ImageEffects.RenderDistortion, used by SepiaToneEffect, TwirlEffect and VortexEffect.
+using UnityEngine;
+
+public class ImageEffectBase : MonoBehaviour
+{
+	// The shader the effect renders with.
+	public Shader shader;
+
+	private Material m_Material;
+
+	// Made from shader the first time it is asked for.
+	protected Material material
+	{
+		get
+		{
+			if (m_Material == null)
+			{
+				m_Material = new Material(shader);
+			}
+			return m_Material;
+		}
+	}
+}
+
+public class ImageEffects
+{
+	// Sets the material's distortion values (angle in radians, and centre and radius in screen
+	// fractions) and blits source into destination through it.
+	public static void RenderDistortion(Material material, RenderTexture source, RenderTexture destination, float angle, Vector2 center, Vector2 radius)
+	{
+		material.SetFloat("_Angle", angle * Mathf.Deg2Rad);
+		material.SetVector("_CenterRadius", new Vector4(center.x, center.y, radius.x, radius.y));
+		Graphics.Blit(source, destination, material);
+	}
+}
