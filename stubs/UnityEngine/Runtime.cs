@@ -562,6 +562,13 @@ namespace UnityEngine
 					copy.Add(Remap(item, map));
 				return copy;
 			}
+			if (value is IDictionary)
+			{
+				IDictionary copy = (IDictionary)Activator.CreateInstance(value.GetType());
+				foreach (DictionaryEntry entry in (IDictionary)value)
+					copy[entry.Key] = Remap(entry.Value, map);
+				return copy;
+			}
 			return value;
 		}
 	}
