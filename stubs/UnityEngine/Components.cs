@@ -46,11 +46,10 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1;
-		public bool loop;
 		float m_StartedAt = float.NegativeInfinity;
 
 		/// <summary>Playing for the clip's length after Play.</summary>
-		public bool isPlaying { get { return clip != null && (Time.time - m_StartedAt < clip.length || loop && m_StartedAt > float.NegativeInfinity); } }
+		public bool isPlaying { get { return clip != null && Time.time - m_StartedAt < clip.length; } }
 		public void Play () { m_StartedAt = Time.time; }
 		public void Stop () { m_StartedAt = float.NegativeInfinity; }
 

@@ -149,20 +149,14 @@ namespace UnityEngine
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
 		public static float Cos (float f) { return (float)Math.Cos(f); }
-		public static float Sin (float f) { return (float)Math.Sin(f); }
 		public static float Tan (float f) { return (float)Math.Tan(f); }
 		public static float Abs (float f) { return Math.Abs(f); }
 		public static float Min (float a, float b) { return a < b ? a : b; }
 		public static int Min (int a, int b) { return a < b ? a : b; }
-		public static float Max (float a, float b) { return a > b ? a : b; }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp(v, 0, 1); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float MoveTowards (float current, float target, float maxDelta)
-		{
-			return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
-		}
 	}
 
 	public static class Random
@@ -172,7 +166,6 @@ namespace UnityEngine
 		public static int Range (int min, int max) { return max <= min ? min : generator.Next(min, max); }
 		/// <summary>Both ends are included.</summary>
 		public static float Range (float min, float max) { return min + (float)(generator.Next(0, 16777217) / 16777216.0 * (max - min)); }
-		public static float value { get { return Range(0f, 1f); } }
 		public static int seed { set { generator = new System.Random(value); } }
 	}
 
@@ -204,6 +197,5 @@ namespace UnityEngine
 		Vector3 dir;
 		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
 		public Vector3 direction { get { return dir; } set { dir = value.normalized; } }
-		public Vector3 GetPoint (float distance) { return origin + dir * distance; }
 	}
 }

@@ -232,7 +232,6 @@ namespace UnityEngine
 			return Runtime.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
 		}
 		public void StopCoroutine (string methodName) { Runtime.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines () { Runtime.StopCoroutines(this, null); }
 		public static void print (object message) { Debug.Log(message); }
 	}
 

@@ -21,43 +21,27 @@ namespace UnityEngine
 		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 	}
 
 	public struct ContactPoint
 	{
 		public Vector3 point { get; internal set; }
 		public Vector3 normal { get; internal set; }
-		public Collider thisCollider { get; internal set; }
-		public Collider otherCollider { get; internal set; }
 	}
 
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
 		public ContactPoint[] contacts { get; internal set; }
-		public Vector3 relativeVelocity { get; internal set; }
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-
+	/// <summary>Velocity moves the object each frame.</summary>
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1;
-		public bool isKinematic, useGravity = true;
 
-		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
-		{
-			if (mode == ForceMode.Force) velocity += force / mass * Time.fixedDeltaTime;
-			else if (mode == ForceMode.Acceleration) velocity += force * Time.fixedDeltaTime;
-			else if (mode == ForceMode.Impulse) velocity += force / mass;
-			else velocity += force;
-		}
-		public void AddForce (float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
+		/// <summary>A force over one physics step on a body of unit mass.</summary>
+		public void AddForce (float x, float y, float z) { velocity += new Vector3(x, y, z) * Time.fixedDeltaTime; }
 	}
 
 	public class Collider : Component
@@ -119,7 +103,6 @@ namespace UnityEngine
 		public Vector3 center;
 		public float radius = 0.5f, height = 2;
 		public Vector3 velocity { get; internal set; }
-		public bool isGrounded { get { return true; } }
 
 		public void Move (Vector3 motion) { transform.position += motion; }
 
@@ -282,11 +265,9 @@ namespace UnityEngine
 
 		static void Collide (Collider a, Collider b, Vector3 contact)
 		{
-			Vector3 va = a.attachedRigidbody != null ? a.attachedRigidbody.velocity : Vector3.zero;
-			Vector3 vb = b.attachedRigidbody != null ? b.attachedRigidbody.velocity : Vector3.zero;
 			Vector3 normal = (a.transform.position - b.transform.position).normalized;
-			Runtime.SendCollision(a, new Collision { collider = b, relativeVelocity = va - vb, contacts = new ContactPoint[] { new ContactPoint { point = contact, normal = normal, thisCollider = a, otherCollider = b } } });
-			Runtime.SendCollision(b, new Collision { collider = a, relativeVelocity = vb - va, contacts = new ContactPoint[] { new ContactPoint { point = contact, normal = -normal, thisCollider = b, otherCollider = a } } });
+			Runtime.SendCollision(a, new Collision { collider = b, contacts = new ContactPoint[] { new ContactPoint { point = contact, normal = normal } } });
+			Runtime.SendCollision(b, new Collision { collider = a, contacts = new ContactPoint[] { new ContactPoint { point = contact, normal = -normal } } });
 		}
 	}
 }

@@ -347,8 +347,7 @@ namespace UnityEngine
 				}
 
 			foreach (Rigidbody body in Running<Rigidbody>())
-				if (!body.isKinematic)
-					body.transform.position += body.velocity * Time.deltaTime;
+				body.transform.position += body.velocity * Time.deltaTime;
 			Physics.Contacts(touching);
 			MouseOver();
 
