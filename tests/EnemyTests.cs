@@ -4,15 +4,6 @@ using Xunit;
 
 public class EnemyTests : Scene
 {
-	static Vector3 At (float z) { return new Vector3(0, 0, z); }
-
-	static GameObject Obj (string name, float z = 100)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.position = At(z);
-		return go;
-	}
-
 	/// <summary>A solid enemy with the tag, able to enter triggers, sending the messages on death.</summary>
 	static AdvancedAiEnemy Enemy (string tag, float z, params string[] deathMessages)
 	{

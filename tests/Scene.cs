@@ -45,6 +45,18 @@ public abstract class Scene : IDisposable
 		return GameObject.Find("AdvancedDemoPlayer(Clone)");
 	}
 
+	protected static Vector3 At (float z)
+	{
+		return new Vector3(0, 0, z);
+	}
+
+	protected static GameObject Obj (string name, float z = 100)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = At(z);
+		return go;
+	}
+
 	protected static AudioClip Clip (float seconds = 1)
 	{
 		return AudioClip.Create("clip", (int)(44100 * seconds), 1, 44100, false, false);

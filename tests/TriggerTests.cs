@@ -4,15 +4,6 @@ using Xunit;
 
 public class TriggerTests : Scene
 {
-	static Vector3 At (float z) { return new Vector3(0, 0, z); }
-
-	static GameObject Obj (string name, float z = 100)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.position = At(z);
-		return go;
-	}
-
 	/// <summary>A trigger box of size 2 at z with the script of that type, fields set before it wakes.</summary>
 	static Component Zone (Type type, float z, params object[] fields)
 	{
