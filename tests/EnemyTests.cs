@@ -405,7 +405,7 @@ public class EnemyTests : Scene
 		InvEquipment gear = GameObject.Find("Hero").GetComponent<InvEquipment>();
 		Assert.True(equip == null);
 		Assert.Equal("Sword", gear.GetItem(weapon).baseItem.name);
-		Assert.Equal("SwordModel(Clone)", hand.transform.GetChild(0).name);
+		Assert.True(GameObject.Find("SwordModel(Clone)").transform.parent == hand.transform);
 		Assert.Contains("Warning: Can't resolve the item ID of 99", Host.log);
 		UIEquipmentSlot slot = Obj("WeaponSlot").AddComponent<UIEquipmentSlot>();
 		slot.equipment = gear;
@@ -416,7 +416,7 @@ public class EnemyTests : Scene
 		bag.SendMessage("OnClick");
 		Host.Step();
 		Assert.Null(gear.GetItem(weapon));
-		Assert.Equal(0, hand.transform.childCount);
+		Assert.Null(GameObject.Find("SwordModel(Clone)"));
 		Assert.Equal("Sword", bag.storage.GetItem(0).baseItem.name);
 		Obj("Reward").AddComponent<EquipRandomItem>().equipment = gear;
 		GameObject.Find("Reward").SendMessage("OnClick");

@@ -97,7 +97,7 @@ public class HudTests : Scene
 		player.SendMessage("HideWeapon");
 		Assert.Equal(0, ev.CurrentWeaponID.Get());
 		player.SendMessage("StopMoving");
-		Assert.Equal(Vector2.zero, ev.InputMoveVector.Get());
+		Assert.Equal(new Vector2(0, 0), ev.InputMoveVector.Get());
 		player.SendMessage("ShowWeapon");
 		Assert.Equal(2, ev.CurrentWeaponID.Get());
 	}

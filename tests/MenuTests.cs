@@ -197,7 +197,7 @@ public class MenuTests : Scene
 	{
 		PlayerPrefs.SetInt("AGameIsStarted", 1);
 		Main();
-		m_Button.AddComponent<MeshRenderer>().material.color = Color.black;
+		m_Button.AddComponent<Renderer>().material.color = Color.black;
 		m_Button.AddComponent<ColorChangeForContinue>().selected = Clip();
 		Host.MoveMouse(Vector3.zero);
 		Host.Step();
@@ -205,7 +205,7 @@ public class MenuTests : Scene
 		Assert.Equal(Color.white, look.color);
 		Host.MoveMouse(new Vector3(640, 360, 0));
 		Host.Step();
-		Assert.Equal(Color.red, look.color);
+		Assert.Equal(new Color(1, 0, 0, 1), look.color);
 		Assert.NotNull(GameObject.Find("One shot audio"));
 		Host.MoveMouse(Vector3.zero);
 		Host.Step();

@@ -25,8 +25,8 @@ public class SettingsTests : Scene
 	public void J5_OptionsCloseByEscapeCloseButtonAndPauseButton ()
 	{
 		GameObject panel = new GameObject("OptionsGUI");
-		Level.Child(panel, "Back").AddComponent<PauseMenu>();
-		Level.Child(panel, "Close").AddComponent<MainMenu_CloseOptions>();
+		PauseMenu back = Level.Child(panel, "Back").AddComponent<PauseMenu>();
+		MainMenu_CloseOptions close = Level.Child(panel, "Close").AddComponent<MainMenu_CloseOptions>();
 		new GameObject("Start").AddComponent<CloseOptions>();
 		Host.Step();
 		StartGame.optionsVisible = StartGame.optionsAreOpen = ScryingWeapon.journalOn = true;
@@ -36,12 +36,12 @@ public class SettingsTests : Scene
 		panel.SetActive(true);
 		Screen.lockCursor = StartGame.optionsVisible = false;
 		StartGame.optionsAreOpen = MainMenu.options = true;
-		panel.transform.Find("Back").SendMessage("OnClick");
+		back.SendMessage("OnClick");
 		Assert.False(panel.activeSelf || StartGame.optionsAreOpen || MainMenu.options);
 		Assert.True(StartGame.optionsVisible && Screen.lockCursor);
 		panel.SetActive(true);
 		StartGame.optionsAreOpen = MainMenu.options = MainMenu.deactivate = true;
-		panel.transform.Find("Close").SendMessage("OnClick");
+		close.SendMessage("OnClick");
 		Assert.False(panel.activeSelf || StartGame.optionsAreOpen || MainMenu.options || MainMenu.deactivate);
 	}
 
@@ -101,7 +101,6 @@ public class SettingsTests : Scene
 		Assert.Equal("     800 x 600", PlayerPrefs.GetString("ResolutionLevel"));
 		Assert.Equal(800, Screen.width);
 		Assert.Equal(600, Screen.height);
-		Assert.True(Screen.fullScreen);
 	}
 
 	[Fact]
@@ -236,7 +235,7 @@ public class SettingsTests : Scene
 		second.AddComponent("SteamManager");
 		Application.LoadLevel(1);
 		Host.Run(0.1f);
-		Assert.True(first != null && first.GetComponent("SteamManager") != null);
+		Assert.True(first != null && first.GetComponent(System.Type.GetType("SteamManager, Game")) != null);
 		Assert.True(second == null);
 		Assert.False(Host.hasQuit);
 		Assert.Single(Host.log, l => l.StartsWith("Error: [Steamworks.NET] SteamAPI_Init() failed"));

@@ -60,7 +60,7 @@ public class WeaponTests : Scene
 		s.particle = fx;
 		s.CharacterMain = player;
 		s.svalinnLocation = Level.Child(player, "SvalinnLocation");
-		Level.Child(cam.gameObject, "SvalinnShield").AddComponent<MeshRenderer>().gameObject.AddComponent<ChangeSvalinn>();
+		Level.Child(cam.gameObject, "SvalinnShield").AddComponent<Renderer>().gameObject.AddComponent<ChangeSvalinn>();
 		ConstructTrap t = player.AddComponent<ConstructTrap>();
 		t.prefabToInstantiate = trap;
 		t.particle = fx;
@@ -347,7 +347,7 @@ public class WeaponTests : Scene
 		Host.Run(0.2f);
 		Assert.True(p.prefab.isPlaying);
 		Assert.Equal(1, Played(p.scryEnergy));
-		p.prefab.Stop();
+		p.prefab = p.gameObject.AddComponent<ParticleSystem>();
 		Host.Press(KeyCode.Mouse0);
 		Host.Run(8);
 		Assert.False(p.prefab.isPlaying);

@@ -51,7 +51,6 @@ namespace UnityEngine
 		/// <summary>Playing for the clip's length after Play.</summary>
 		public bool isPlaying { get { return clip != null && Time.time - m_StartedAt < clip.length; } }
 		public void Play () { m_StartedAt = Time.time; }
-		public void Stop () { m_StartedAt = float.NegativeInfinity; }
 
 		/// <summary>A temporary "One shot audio" object plays the clip at the point and is removed after its length.</summary>
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume = 1)
@@ -147,8 +146,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshRenderer : Renderer { }
-
 	public class Texture : Object
 	{
 		public virtual int width { get; set; }
@@ -195,7 +192,6 @@ namespace UnityEngine
 	{
 		public bool isPlaying { get; private set; }
 		public void Play () { isPlaying = true; }
-		public void Stop () { isPlaying = false; }
 	}
 
 	public class ParticleEmitter : Component

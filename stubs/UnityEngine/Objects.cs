@@ -115,7 +115,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T> () where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent (string type) { return GetComponent(Runtime.FindType(type)); }
 
 		public T GetComponentInChildren<T> () where T : Component
 		{
@@ -180,7 +179,6 @@ namespace UnityEngine
 
 		public Component GetComponent (Type type) { return m_GameObject.GetComponent(type); }
 		public T GetComponent<T> () where T : Component { return m_GameObject.GetComponent<T>(); }
-		public Component GetComponent (string type) { return m_GameObject.GetComponent(type); }
 		public T GetComponentInChildren<T> () where T : Component { return m_GameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false) where T : Component { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_GameObject.SendMessage(methodName, value, options); }
@@ -292,18 +290,8 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
-		public int childCount { get { return m_Children.Count; } }
-		public Transform GetChild (int index) { return m_Children[index]; }
-		public Transform Find (string name)
-		{
-			foreach (Transform child in m_Children)
-				if (child.name == name)
-					return child;
-			return null;
-		}
 		public IEnumerator GetEnumerator () { return m_Children.ToArray().GetEnumerator(); }
 
 		public void Rotate (float xAngle, float yAngle, float zAngle) { m_LocalRotation = m_LocalRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
-		public void Rotate (Vector3 eulerAngles) { Rotate(eulerAngles.x, eulerAngles.y, eulerAngles.z); }
 	}
 }
