@@ -31,6 +31,7 @@ public class DragChair : MonoBehaviour {
 		if(col.tag=="Player" && !triggerOnce){
 			AudioSource.PlayClipAtPoint(dragChairSound, transform.position, 1f);
 			doOnce = true;
+			triggerOnce = true;
 			Invoke("Remove",2f);
 		}
 	}

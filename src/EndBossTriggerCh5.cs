@@ -53,9 +53,9 @@ public class EndBossTriggerCh5 : MonoBehaviour {
 	
 	void Update () {
 		
-	// Releasing F after the trigger skips the dialog and does the same unfreeze as the dialog's
-	// end.
-	if(Input.GetKeyUp(KeyCode.F) && onlyOnce == true){
+	// Releasing F while the dialog can be skipped skips it and does the same unfreeze as the
+	// dialog's end.
+	if(Input.GetKeyUp(KeyCode.F) && canPress == true){
 		canPress = false;
 
 		StaticVariableManager.startSpawnAI = true;

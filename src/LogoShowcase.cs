@@ -40,6 +40,10 @@ public class LogoShowcase : MonoBehaviour
             {
             StartCoroutine(LogoShow());
             }
+        else
+            {
+            title.SetActive(true);
+            }
 		}
     
     void Update ()

@@ -27,6 +27,8 @@ public class MainMenu_CloseOptions : MonoBehaviour
         // All these flags are cleared so menu, journal and cursor code treat the game as resumed.
         MainMenu.deactivate = false;
 		MainMenu.options = false;
+		MainMenu_Demo.deactivate = false;
+		MainMenu_Demo.options = false;
 		ScryingWeapon.journalOn = false;
 		ScryingWeapon.optionsAreOn = false;
 		StartGame.optionsAreOpen = false;

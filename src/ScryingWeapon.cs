@@ -195,6 +195,7 @@ protected virtual void OnEnable()
 			if (helpFlag )
 			{
 			weaponNumber = weaponNumber_help;
+			helpFlag = false;
 			}
 			m_Player.SetWeapon.TryStart(0);
 		

@@ -10,6 +10,7 @@ public class Trigger7 : MonoBehaviour {
 		onlyonce = false;
 		if (HUDIndicatorManager.showEntry7 == 1)
 		{
+			onlyonce = true;
 			Destroy(this.gameObject.GetComponent<Trigger7>());
 		}
 	}

@@ -275,6 +275,8 @@ public class EnemyTests : Scene
 		Assert.True(StaticVariableManager.startSpawnAI && player.GetComponent<vp_FPInput>().enabled);
 		Assert.True(dialog.bossSound.activeSelf && !dialog.bridgeSound.activeSelf && !dialog.escapeDialogMessage.activeSelf);
 		Assert.False(EndBossTriggerCh5.canPress);
+		PressF(); // the dialog is over: F skips nothing
+		Assert.False(dialog == null || dialog.escapeDialogMessage.activeSelf);
 	}
 
 	/// <summary>The final battle: four pillars that each spawn a Spider at their spot, and the ending's objects.</summary>

@@ -43,6 +43,15 @@ public class HudTests : Scene
 		Assert.False(hud.help.activeSelf);
 		Assert.Equal(7, ev.CurrentWeaponID.Get());
 		Tap(KeyCode.H);
+		Tap(KeyCode.J); // the journal closes help and gives back its weapon
+		Tap(KeyCode.J);
+		Assert.Equal(7, ev.CurrentWeaponID.Get());
+		ev.AddItem.Try(new object[] { "2Revolver", 1 });
+		WeaponTests.Weapon(2); // a later journal gives back the weapon in hand
+		Tap(KeyCode.J);
+		Tap(KeyCode.J);
+		Assert.Equal(2, ev.CurrentWeaponID.Get());
+		Tap(KeyCode.H);
 		Tap(KeyCode.Escape);
 		Assert.False(hud.help.activeSelf);
 		Assert.False(ScryingWeapon.helpIsOn);

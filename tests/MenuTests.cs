@@ -117,6 +117,21 @@ public class MenuTests : Scene
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("SoundVolume"));
 	}
 
+	// The options panel's Close button hands the clicks back to the demo menu.
+	[Fact]
+	public void J2_DemoOptionsCloseThenQuit ()
+	{
+		Demo();
+		MainMenu_CloseOptions close = Level.Child(m_Options, "Close").AddComponent<MainMenu_CloseOptions>();
+		Click("Options");
+		Host.Run(0.1f);
+		Assert.True(m_Options.activeSelf);
+		close.SendMessage("OnClick");
+		Click("Quit");
+		Host.Run(2.1f);
+		Assert.True(Host.hasQuit && !m_Options.activeSelf);
+	}
+
 	[Theory]
 	[InlineData(1, 3, "Demo")]
 	[InlineData(1, 4, "MainMenu")]

@@ -70,16 +70,22 @@ public class PickupTests : Scene
 		AudioClip locked = Clip(), unlocked = Clip(2);
 		Level.Trigger<TouchAndPlaySpecialCondition>("DoorZone", A, 2, z => { z.specialEffectInitial = locked; z.specialEffectFinal = unlocked; });
 		Level.Trigger<GiveKey>("Key", B, 2);
+		GameObject door = Level.Make<RotateDoorKey>("KeyDoor", C).gameObject;
 		Host.Run(1);
 		MoveTo(player, A);
 		Assert.True(Played(locked, 1));
 		MoveTo(player, B);
 		Assert.True(RotateDoorKey.unlocked);
+		Host.Run(1);
+		Assert.True(door.transform.rotation == Quaternion.Euler(0, 90, 0));
 		Assert.Equal("Key obtained!", Message(player));
 		Assert.Null(GameObject.Find("Key"));
 		MoveTo(player, A);
 		Assert.True(Played(unlocked, 1));
 		Assert.Null(GameObject.Find("DoorZone"));
+		Level.Make<RotateDoorKey>("KeyDoor", C); // a reload locks the door again
+		Host.Step();
+		Assert.False(RotateDoorKey.unlocked);
 	}
 
 	[Theory]

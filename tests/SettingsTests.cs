@@ -184,10 +184,6 @@ public class SettingsTests : Scene
 		Host.Run(10);
 		Assert.False(again.cube.activeSelf || again.label.activeSelf);
 		Assert.Equal(0f, again.widget1.alpha);
-		Host.Press(KeyCode.Escape);
-		Host.Step();
-		Host.Release(KeyCode.Escape);
-		Host.Step();
 		Assert.True(again.title.activeSelf);
 	}
 

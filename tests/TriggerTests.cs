@@ -48,8 +48,7 @@ public class TriggerTests : Scene
 		MoveTo(player, At(20));
 		Host.Run(6);
 		Assert.True(again == null);
-		if (n != 7) // Trigger7's Update still runs in the frame its Start removes it, and announces again
-			Assert.Equal("", Message(player));
+		Assert.Equal("", Message(player));
 	}
 
 	[Fact]
@@ -221,9 +220,14 @@ public class TriggerTests : Scene
 		sphere.radius = 2;
 		chair.AddComponent<Rigidbody>();
 		DragChair drag = chair.AddComponent<DragChair>();
+		drag.dragChairSound = Clip(5);
 		MoveTo(player, At(9));
-		Host.Run(1);
+		Host.Run(0.5f);
+		MoveTo(player, At(-10));
+		MoveTo(player, At(9));
+		Host.Run(0.5f);
 		Assert.True(chair.transform.position.z > 10);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Untagged"), g => g.audio != null && g.audio.clip == drag.dragChairSound);
 		Host.Run(1.1f);
 		Assert.False(sphere.enabled || drag.enabled);
 	}
