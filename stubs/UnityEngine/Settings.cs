@@ -95,7 +95,7 @@ namespace UnityEngine
 	/// <summary>Kept in a file, written at each change, so that a later run sees what an earlier one saved.</summary>
 	public static class PlayerPrefs
 	{
-		internal static string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", "PlayerPrefs.txt");
+		internal static string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "unity3d", "PlayerPrefs.txt");
 		static Dictionary<string, object> s_Values;
 
 		static Dictionary<string, object> values
