@@ -165,6 +165,7 @@ public class LevelFlowTests : Scene
 		player.SendMessage("Damage", 1f);
 		Host.Run(3.1f);
 		Assert.Equal(new Vector3(0, 0, 20), player.transform.position);
+		Assert.Equal(0.6f, Spawn().GetComponent<vp_PlayerDamageHandler>().m_CurrentHealth, 3); // a reload
 	}
 
 	[Fact]
@@ -195,6 +196,13 @@ public class LevelFlowTests : Scene
 		Assert.Equal(1, events.items["6TorchCarrier"]);
 		Assert.Equal(2, events.items["AmmoClip"]);
 		Assert.Equal(6, events.ammo["2Revolver"]);
+		UILabel clips = Level.Make<HUDRevolverClips>("RevolverHUD", Vector3.zero, h => h.revolverClips = h.revolverBullets = h.gameObject.AddComponent<UILabel>()).revolverClips;
+		Host.Step();
+		Assert.Equal("[FF0000]6", clips.text); // the bullets drawn over the clips
+		Level.Checkpoint(4, new Vector3(0, 0, 20));
+		MoveTo(events.gameObject, new Vector3(0, 0, 20));
+		Assert.Equal(2, PlayerPrefs.GetInt("HUDRevolverClips_numberClips"));
+		Assert.Equal(6, PlayerPrefs.GetInt("HUDRevolverClips_numberBullets"));
 	}
 
 	[Theory]

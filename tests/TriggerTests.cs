@@ -160,6 +160,15 @@ public class TriggerTests : Scene
 		Assert.True(PlayCoolLine.playEnvironment);
 		Host.Run(38);
 		Assert.False(PlayCoolLine.playEnvironment);
+		AudioClip respawn = Clip(5);
+		cool.coolRespawnSounds = new System.Collections.Generic.List<AudioClip> { respawn };
+		StaticVariableManager.canPlayVoiceover = 1;
+		for (int i = 0; i < 30 && cool.audio.clip != respawn; i++) // a line at about 4 respawns in 9
+		{
+			player.SendMessage("Damage", 1f);
+			Host.Run(4.1f);
+		}
+		Assert.True(cool.audio.clip == respawn && cool.audio.isPlaying);
 	}
 
 	[Fact]

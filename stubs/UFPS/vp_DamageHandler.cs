@@ -29,6 +29,14 @@ public class vp_PlayerDamageHandler : vp_DamageHandler
 
 	private float m_RespawnDelay = 3f;
 
+	protected override void Start()
+	{
+		base.Start();
+		// A game saved at a checkpoint starts with the health kept there.
+		if (PlayerPrefs.HasKey("vp_DamageHandler_currentHP"))
+			m_CurrentHealth = PlayerPrefs.GetFloat("vp_DamageHandler_currentHP");
+	}
+
 	public void EnemyId(string id)
 	{
 		lastEnemy = id;
@@ -58,5 +66,6 @@ public class vp_PlayerDamageHandler : vp_DamageHandler
 		transform.rotation = m_RespawnRotation;
 		m_CurrentHealth = 1f;
 		PlayerIsDead = false;
+		SendMessage("Play_Respawn", null, SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -158,6 +158,16 @@ public class vp_FPPlayerEventHandler : MonoBehaviour
 		int held;
 		store.TryGetValue(name, out held);
 		store[name] = held + count;
+		UpdateRevolverCounts();
 		return true;
+	}
+
+	// The HUD draws, and GameSave saves, the revolver's clips and bullets from these counts.
+	private void UpdateRevolverCounts()
+	{
+		items.TryGetValue("AmmoClip", out HUDRevolverClips.numberClips);
+		ammo.TryGetValue("2Revolver", out HUDRevolverClips.numberBullets);
+		HUDRevolverClips.show_updateClips = 1;
+		HUDRevolverClips.show_updateBullets = 1;
 	}
 }
