@@ -87,7 +87,7 @@ public class vp_FPPlayerEventHandler : MonoBehaviour
 		Crosshair.Set = v => m_Crosshair = v;
 	}
 
-	// Binds the target's methods named OnMessage_<Event>, OnStart_<Event> and OnStop_<Event>, of any visibility.
+	// Binds the target's methods named OnMessage_<Event> and OnStop_<Event>, of any visibility.
 	public void Register(object target)
 	{
 		Unregister(target);
@@ -99,7 +99,7 @@ public class vp_FPPlayerEventHandler : MonoBehaviour
 		{
 			foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
-				if (!(m.Name.StartsWith("OnMessage_") || m.Name.StartsWith("OnStart_") || m.Name.StartsWith("OnStop_")))
+				if (!(m.Name.StartsWith("OnMessage_") || m.Name.StartsWith("OnStop_")))
 					continue;
 				// An override and the method it overrides are bound once, from the most derived class.
 				if (bound.Contains(m.Name))
@@ -134,7 +134,6 @@ public class vp_FPPlayerEventHandler : MonoBehaviour
 	{
 		if (weapon != 0 && !HasWeapon(weapon))
 			return false;
-		Call("OnStart_SetWeapon");
 		m_CurrentWeapon = weapon;
 		Call("OnStop_SetWeapon");
 		return true;
