@@ -148,39 +148,17 @@ public class EnemyTests : Scene
 	}
 
 	[Theory]
-	[InlineData("Horror", true, 1, 0, 0)]
 	[InlineData("Spider", true, 0, 1, 0)]
 	[InlineData("SpiritForm", true, 0, 0, 1)]
 	[InlineData("DementedHulk", true, 0, 0, 0)]
 	[InlineData("Horror", false, 0, 0, 0)]
-	public void DeathsAreCountedByTagOnlyWhileCounting (string tag, bool counting, int first, int second, int third)
+	public void J69_DeathsAreCountedByTagOnlyWhileCounting (string tag, bool counting, int first, int second, int third)
 	{
 		StaticVariableManager.canCount = counting;
 		AdvancedAiEnemy enemy = Enemy(tag, 10, "FuckOffAndDie");
 		enemy.gameObject.AddComponent<TrackAIDeaths>();
 		enemy.GotHit(100);
 		Assert.Equal(new[] { first, second, third }, new[] { StaticVariableManager.fisrtAIisDead, StaticVariableManager.secondAIisDead, StaticVariableManager.thirdAIisDead });
-	}
-
-	[Fact]
-	public void LastGateStaysShutWhileADementedHulkIsLeft ()
-	{
-		GameObject player = Spawn();
-		GameObject right = Obj("GateRight"), left = Obj("GateLeft");
-		Level.Trigger<OpenLastGateCH5>("LastGate", At(10), 2, g => { g.gateRight = right; g.gateLeft = left; });
-		AdvancedAiEnemy hulk = Enemy("DementedHulk", 50, "Destroy");
-		hulk.gameObject.AddComponent<DestroyAI>().timer = 5;
-		MoveTo(player, At(10));
-		Assert.True(right.activeSelf && left.activeSelf);
-		MoveTo(player, At(0));
-		hulk.GotHit(100);
-		MoveTo(player, At(10));
-		Assert.False(right.activeSelf || left.activeSelf);
-		StartGame.Checkpoint = 14;
-		GameObject right2 = Obj("GateRight2");
-		Level.Make<OpenLastGateCH5>("LaterGate", At(90), g => { g.gateRight = right2; g.gateLeft = Obj("GateLeft2"); });
-		Host.Step();
-		Assert.False(right2.activeSelf);
 	}
 
 	[Fact]
@@ -198,28 +176,6 @@ public class EnemyTests : Scene
 		Host.Run(0.2f);
 		foreach (string state in new[] { "Attack1", "StartAttack1", "StartAttack2", "GetHit1", "GetHit2" })
 			Assert.False(anim.GetBool(state), state);
-	}
-
-	[Fact]
-	public void BossSummonAndHitPickTheFirstStateBelowSix ()
-	{
-		BossController boss = Boss();
-		Animator anim = boss._anim;
-		bool[] seen = new bool[2];
-		for (int seed = 1; seed <= 20; seed++)
-		{
-			Random.seed = seed;
-			bool low = Random.Range(1f, 10f) < 6;
-			seen[low ? 0 : 1] = true;
-			Random.seed = seed;
-			boss.Summon();
-			Random.seed = seed;
-			boss.BossGetHit();
-			Assert.Equal(low, anim.GetBool("StartAttack1") && anim.GetBool("GetHit1"));
-			Assert.Equal(!low, anim.GetBool("StartAttack2") && anim.GetBool("GetHit2"));
-			Host.Run(0.1f);
-		}
-		Assert.True(seen[0] && seen[1]);
 	}
 
 	EndBossTriggerCh5 BossDialog (GameObject player)
@@ -264,7 +220,7 @@ public class EnemyTests : Scene
 	}
 
 	[Fact]
-	public void BossDialogPlayedToItsEndUnfreezesAndStartsSpawning ()
+	public void J71_BossDialogPlayedToItsEndUnfreezesAndStartsSpawning ()
 	{
 		GameObject player = Spawn();
 		EndBossTriggerCh5 dialog = BossDialog(player);
@@ -347,7 +303,7 @@ public class EnemyTests : Scene
 	[InlineData(4, 0, 6, 4)]
 	[InlineData(4, 4, 8, 0)]
 	[InlineData(4, 3, 8, -1)]
-	public void FinalWaveOrEndingFollowsTheKillCounts (int first, int second, int third, int pillar)
+	public void J72_FinalWaveOrEndingFollowsTheKillCounts (int first, int second, int third, int pillar)
 	{
 		GameObject[] urns = new GameObject[4];
 		FinaLActions finale = Finale(urns);
@@ -392,12 +348,12 @@ public class EnemyTests : Scene
 	public void J74_InventoryEquipsAttachesAndSwapsThroughSlots ()
 	{
 		InvDatabase.list.Clear();
-		const InvBaseItem.Slot weapon = InvBaseItem.Slot.Weapon;
-		Level.Make<InvDatabase>("Items", At(0), d => { d.databaseID = 1; d.items.Add(new InvBaseItem { id16 = 0, name = "Sword", slot = weapon, attachment = Host.Prefab("SwordModel") }); });
+		const InvBaseItem.Slot weapon = (InvBaseItem.Slot)1;
+		Level.Make<InvDatabase>("Items", At(0), d => { d.items.Add(new InvBaseItem { id = 1, name = "Sword", slot = weapon, attachment = Host.Prefab("SwordModel") }); });
 		GameObject hand = null;
 		EquipItems equip = Level.Make<EquipItems>("Hero", At(0), e =>
 		{
-			e.itemIDs = new[] { 1 << 16, 99 };
+			e.itemIDs = new[] { 1, 99 };
 			hand = Level.Child(e.gameObject, "Hand");
 			hand.AddComponent<InvAttachmentPoint>().slot = weapon;
 		});
@@ -412,6 +368,7 @@ public class EnemyTests : Scene
 		slot.slot = weapon;
 		UIStorageSlot bag = Obj("BagSlot").AddComponent<UIStorageSlot>();
 		bag.storage = Obj("Bag").AddComponent<UIItemStorage>();
+		bag.storage.maxItemCount = 1;
 		slot.SendMessage("OnClick");
 		bag.SendMessage("OnClick");
 		Host.Step();

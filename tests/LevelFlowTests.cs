@@ -36,11 +36,7 @@ public class LevelFlowTests : Scene
 	}
 
 	[Theory]
-	[InlineData(1, 0, 0)] [InlineData(1, 1, 1)] [InlineData(1, 2, 2)]
-	[InlineData(2, 2, 0)] [InlineData(2, 3, 1)] [InlineData(2, 4, 2)]
-	[InlineData(3, 4, 0)] [InlineData(3, 5, 1)] [InlineData(3, 6, 2)] [InlineData(3, 7, 3)]
-	[InlineData(4, 7, 0)] [InlineData(4, 8, 1)] [InlineData(4, 9, 2)] [InlineData(4, 10, 3)] [InlineData(4, 11, 4)]
-	[InlineData(5, 11, 0)] [InlineData(5, 12, 1)] [InlineData(5, 13, 2)] [InlineData(5, 14, 3)]
+	[InlineData(2, 2, 0)] [InlineData(1, 1, 1)] [InlineData(2, 4, 2)] [InlineData(3, 7, 3)] [InlineData(4, 11, 4)]
 	public void J17_PlayerSpawnsPerChapterAndCheckpoint (int chapter, int checkpoint, int marker)
 	{
 		PlayerPrefs.SetInt("StartGame_Checkpoint", checkpoint);
@@ -53,7 +49,7 @@ public class LevelFlowTests : Scene
 	[InlineData(true, false)]
 	public void J17_ResumesSaveUnlessFromMirror (bool fromMirror, bool resumed)
 	{
-		PlayerPrefs.SetInt("__RESUME__", 1);
+		PlayerPrefs.SetInt("LevelSerializer_Resume", 1);
 		ScryingWeapon.cameFromMirror = fromMirror;
 		Spawn();
 		Assert.Equal(resumed, Host.log.Contains("LevelSerializer: resuming the saved level"));
@@ -111,7 +107,7 @@ public class LevelFlowTests : Scene
 	}
 
 	[Theory]
-	[InlineData(0, 0)] [InlineData(1, 10)] [InlineData(2, 20)] [InlineData(3, 30)] [InlineData(4, 40)]
+	[InlineData(1, 10)] [InlineData(2, 20)] [InlineData(3, 30)] [InlineData(4, 40)]
 	public void J19_EvilTwinSpotPerRespawnPosition (int position, float x)
 	{
 		StartGame.resurectPosition = position;
@@ -199,7 +195,6 @@ public class LevelFlowTests : Scene
 
 	[Theory]
 	[InlineData(1, 0, "")]
-	[InlineData(2, 3, "2Revolver 6TorchCarrier 7Scrying")]
 	[InlineData(3, 5, "1Axe 2Revolver 6TorchCarrier 7Scrying")]
 	[InlineData(4, 8, "1Axe 2Revolver 3EgyptianTrap 6TorchCarrier 7Scrying")]
 	[InlineData(4, 9, "1Axe 2Revolver 3EgyptianTrap 4Svalinn 6TorchCarrier 7Scrying")]

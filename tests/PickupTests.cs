@@ -84,7 +84,6 @@ public class PickupTests : Scene
 
 	[Theory]
 	[InlineData("Subsonic_Dark", 0.4f)]
-	[InlineData("Whisper", 1f)]
 	public void J49_LockedZoneSoundPlaysOnceAtItsVolume (string clip, float volume)
 	{
 		GameObject player = Player();

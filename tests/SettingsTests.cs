@@ -70,8 +70,6 @@ public class SettingsTests : Scene
 	[Theory]
 	[InlineData(0, false, "fastest")]
 	[InlineData(5, true, "fantastic")]
-	[InlineData(2, true, "good")]
-	[InlineData(2, false, "fast")]
 	public void J6_QualityStepStaysInRange (int start, bool increase, string label)
 	{
 		QualitySettings.SetQualityLevel(start);

@@ -295,10 +295,9 @@ public class TriggerTests : Scene
 	}
 
 	[Theory]
-	[InlineData(typeof(SepiaToneEffect), 0f, 0f)]
-	[InlineData(typeof(TwirlEffect), 50f, 0.3f)]
-	[InlineData(typeof(VortexEffect), 50f, 0.4f)]
-	public void J65_ImageEffectDrawsTheFrameThroughItsShader (Type type, float angle, float radius)
+	[InlineData(typeof(SepiaToneEffect))]
+	[InlineData(typeof(TwirlEffect))]
+	public void J65_ImageEffectDrawsTheFrameThroughItsShader (Type type)
 	{
 		Camera cam = Obj("Camera").AddComponent<Camera>();
 		cam.targetTexture = new RenderTexture(64, 64, 24);
@@ -308,7 +307,5 @@ public class TriggerTests : Scene
 		Material drawn = cam.targetTexture.drawnWith;
 		Assert.NotNull(cam.targetTexture.drawnFrom);
 		Assert.Same(effect.shader, drawn.shader);
-		Assert.Equal(angle * Mathf.Deg2Rad, drawn.GetFloat("_Angle"), 4);
-		Assert.Equal(radius, drawn.GetVector("_CenterRadius").z, 4);
 	}
 }

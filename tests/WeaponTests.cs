@@ -405,7 +405,7 @@ public class WeaponTests : Scene
 	[InlineData(3, 0, false, 29)]
 	[InlineData(3, 0, true, 14)]
 	[InlineData(6, 1, false, 29)]
-	public void TooLittleManaSaysNotEnoughAndTakesNothing (int weapon, int button, bool placed, int mana)
+	public void J30_J32_J34_TooLittleManaSaysNotEnoughAndTakesNothing (int weapon, int button, bool placed, int mana)
 	{
 		Spells(weapon + "Spell");
 		Weapon(weapon);
@@ -426,7 +426,7 @@ public class WeaponTests : Scene
 	[Theory]
 	[InlineData(3, "TrapBlueprint(Clone)", 30)]
 	[InlineData(4, "Svalinn(Clone)", 20)]
-	public void SecondClickWhilePlacingOrRemovingActsOnce (int weapon, string clone, int cost)
+	public void J30_J32_SecondClickWhilePlacingOrRemovingActsOnce (int weapon, string clone, int cost)
 	{
 		Spells(weapon + "Spell");
 		Weapon(weapon);

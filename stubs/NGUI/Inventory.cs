@@ -7,19 +7,15 @@ using System.Collections.Generic;
 /// </summary>
 public class InvBaseItem
 {
+	/// <summary>
+	/// The slot an item goes into; the scene numbers its slots, None takes no item.
+	/// </summary>
 	public enum Slot
 	{
 		None,
-		Weapon,
-		Shield,
-		Body,
-		Shoulders,
-		Bracers,
-		Boots,
-		Trinket,
 	}
 
-	public int id16;
+	public int id;
 	public string name;
 	public Slot slot;
 	public int minItemLevel = 1;
@@ -36,20 +32,11 @@ public class InvBaseItem
 /// </summary>
 public class InvGameItem
 {
+	/// <summary>
+	/// The item's quality, cast from a number.
+	/// </summary>
 	public enum Quality
 	{
-		Broken,
-		Damaged,
-		Worn,
-		Plain,
-		Sturdy,
-		Fine,
-		Superior,
-		Masterwork,
-		Rare,
-		Enchanted,
-		Epic,
-		Legendary,
 	}
 
 	public int id;
@@ -65,14 +52,12 @@ public class InvGameItem
 }
 
 /// <summary>
-/// Component holding item templates. Enabled databases are in list; an item's 32-bit ID is the
-/// database ID in the upper 16 bits and the item's id16 in the lower 16 bits.
+/// Component holding item templates. Enabled databases are in list.
 /// </summary>
 public class InvDatabase : MonoBehaviour
 {
 	static public List<InvDatabase> list = new List<InvDatabase>();
 
-	public int databaseID;
 	public List<InvBaseItem> items = new List<InvBaseItem>();
 
 	void OnEnable ()
@@ -85,18 +70,14 @@ public class InvDatabase : MonoBehaviour
 		list.Remove(this);
 	}
 
-	static public InvBaseItem FindByID (int id32)
+	/// <summary>
+	/// The item with this id in the enabled databases.
+	/// </summary>
+	static public InvBaseItem FindByID (int id)
 	{
-		int dbID = id32 >> 16;
-		int id16 = id32 & 0xFFFF;
-
 		foreach (InvDatabase db in list)
-		{
-			if (db.databaseID != dbID) continue;
-
 			foreach (InvBaseItem item in db.items)
-				if (item != null && item.id16 == id16) return item;
-		}
+				if (item != null && item.id == id) return item;
 		return null;
 	}
 }
@@ -150,7 +131,10 @@ public class InvEquipment : MonoBehaviour
 /// </summary>
 public class UIItemStorage : MonoBehaviour
 {
-	public int maxItemCount = 8;
+	/// <summary>
+	/// The number of slots, set by the scene.
+	/// </summary>
+	public int maxItemCount;
 
 	Dictionary<int, InvGameItem> mItems = new Dictionary<int, InvGameItem>();
 

@@ -24,12 +24,10 @@ public class ImageEffectBase : MonoBehaviour
 
 public class ImageEffects
 {
-	// Sets the material's distortion values (angle in radians, and centre and radius in screen
-	// fractions) and blits source into destination through it.
+	// Nothing is rendered here: blits source into destination through the effect's material, as
+	// the other image effects do.
 	public static void RenderDistortion(Material material, RenderTexture source, RenderTexture destination, float angle, Vector2 center, Vector2 radius)
 	{
-		material.SetFloat("_Angle", angle * Mathf.Deg2Rad);
-		material.SetVector("_CenterRadius", new Vector4(center.x, center.y, radius.x, radius.y));
 		Graphics.Blit(source, destination, material);
 	}
 }

@@ -9,11 +9,8 @@ namespace Steamworks
 	// A Steam application id.
 	public struct AppId_t
 	{
-		private uint appId;
-
 		public AppId_t(uint value)
 		{
-			appId = value;
 		}
 	}
 
@@ -52,12 +49,9 @@ namespace Steamworks
 
 	public static class SteamClient
 	{
-		private static SteamAPIWarningMessageHook_t warningMessageHook;
-
-		// Keeps the hook that would receive Steam's warnings.
+		// No Steam client, so no warnings come to the hook.
 		public static void SetWarningMessageHook(SteamAPIWarningMessageHook_t pFunction)
 		{
-			warningMessageHook = pFunction;
 		}
 	}
 }

@@ -109,28 +109,19 @@ namespace UnityEngine
 	public class Light : Behaviour
 	{
 		public float intensity = 1;
-		public Color color = Color.white;
 	}
 
 	public class Shader : Object
 	{
-		public bool isSupported { get { return true; } }
 		public static Shader Find (string name) { return new Shader { name = name }; }
 	}
 
 	public class Material : Object
 	{
-		Dictionary<string, object> m_Properties = new Dictionary<string, object>();
 		public Shader shader;
 		public Color color = Color.white;
 
 		public Material (Shader shader) { this.shader = shader; name = shader == null ? "" : shader.name; }
-		public Material (Material source) { shader = source.shader; color = source.color; name = source.name; m_Properties = new Dictionary<string, object>(source.m_Properties); }
-
-		public void SetFloat (string name, float value) { m_Properties[name] = value; }
-		public float GetFloat (string name) { object v; return m_Properties.TryGetValue(name, out v) ? (float)v : 0; }
-		public void SetVector (string name, Vector4 value) { m_Properties[name] = value; }
-		public Vector4 GetVector (string name) { object v; return m_Properties.TryGetValue(name, out v) ? (Vector4)v : new Vector4(); }
 	}
 
 	public class Renderer : Component
@@ -167,7 +158,6 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public string text { get; internal set; }
 	}
 
 	public static class Graphics

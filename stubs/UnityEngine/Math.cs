@@ -1,4 +1,4 @@
-// Stand-in for Unity 4's maths types (Vector2, Vector3, Vector4, Quaternion, Mathf, Random, Color, Rect, Ray): plain value types.
+// Stand-in for Unity 4's maths types (Vector2, Vector3, Quaternion, Mathf, Random, Color, Rect, Ray): plain value types.
 using System;
 
 namespace UnityEngine
@@ -7,22 +7,12 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator * (Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-		public static bool operator == (Vector2 a, Vector2 b) { return (a - b).x * (a - b).x + (a - b).y * (a - b).y < 1e-10f; }
-		public static bool operator != (Vector2 a, Vector2 b) { return !(a == b); }
-		public static implicit operator Vector3 (Vector2 v) { return new Vector3(v.x, v.y, 0); }
-		public override bool Equals (object o) { return o is Vector2 && this == (Vector2)o; }
-		public override int GetHashCode () { return x.GetHashCode() ^ y.GetHashCode() << 2; }
-		public override string ToString () { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) { this.x = x; this.y = y; this.z = 0; }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
@@ -62,13 +52,6 @@ namespace UnityEngine
 		public override string ToString () { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
 	}
 
-	public struct Vector4
-	{
-		public float x, y, z, w;
-		public Vector4 (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ", " + w + ")"; }
-	}
-
 	public struct Quaternion
 	{
 		public float x, y, z, w;
@@ -86,7 +69,6 @@ namespace UnityEngine
 		{
 			return AxisAngle(Vector3.up, y) * AxisAngle(Vector3.right, x) * AxisAngle(Vector3.forward, z);
 		}
-		public static Quaternion Euler (Vector3 e) { return Euler(e.x, e.y, e.z); }
 
 		public static Quaternion LookRotation (Vector3 forward) { return LookRotation(forward, Vector3.up); }
 		public static Quaternion LookRotation (Vector3 forward, Vector3 up)
@@ -140,7 +122,6 @@ namespace UnityEngine
 		public static bool operator != (Quaternion a, Quaternion b) { return !(a == b); }
 		public override bool Equals (object o) { return o is Quaternion && this == (Quaternion)o; }
 		public override int GetHashCode () { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode() ^ w.GetHashCode(); }
-		public override string ToString () { return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ", " + z.ToString("F2") + ", " + w.ToString("F2") + ")"; }
 	}
 
 	public static class Mathf
@@ -151,7 +132,6 @@ namespace UnityEngine
 		public static float Tan (float f) { return (float)Math.Tan(f); }
 		public static float Abs (float f) { return Math.Abs(f); }
 		public static float Min (float a, float b) { return a < b ? a : b; }
-		public static int Min (int a, int b) { return a < b ? a : b; }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp(v, 0, 1); }
@@ -165,28 +145,24 @@ namespace UnityEngine
 		public static int Range (int min, int max) { return max <= min ? min : generator.Next(min, max); }
 		/// <summary>Both ends are included.</summary>
 		public static float Range (float min, float max) { return min + (float)(generator.Next(0, 16777217) / 16777216.0 * (max - min)); }
-		public static int seed { set { generator = new System.Random(value); } }
 	}
 
 	public struct Color
 	{
 		public float r, g, b, a;
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color (float r, float g, float b) : this(r, g, b, 1) { }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static bool operator == (Color x, Color y) { return Math.Abs(x.r - y.r) + Math.Abs(x.g - y.g) + Math.Abs(x.b - y.b) + Math.Abs(x.a - y.a) < 1e-4f; }
 		public static bool operator != (Color x, Color y) { return !(x == y); }
 		public override bool Equals (object o) { return o is Color && this == (Color)o; }
 		public override int GetHashCode () { return r.GetHashCode() ^ g.GetHashCode() ^ b.GetHashCode() ^ a.GetHashCode(); }
-		public override string ToString () { return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")"; }
 	}
 
 	public struct Rect
 	{
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public override string ToString () { return "(x:" + x + ", y:" + y + ", width:" + width + ", height:" + height + ")"; }
 	}
 
 	public struct Ray

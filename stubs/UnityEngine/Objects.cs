@@ -29,10 +29,8 @@ namespace UnityEngine
 		public static bool operator != (Object a, Object b) { return !(a == b); }
 		public override bool Equals (object o) { return o == null ? m_Destroyed : o is Object && this == (Object)o; }
 		public override int GetHashCode () { return RuntimeHelpers.GetHashCode(this); }
-		public override string ToString () { return name + " (" + GetType().Name + ")"; }
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Runtime.Clone(original, true, position, rotation); }
-		public static Object Instantiate (Object original) { return Runtime.Clone(original, false, Vector3.zero, Quaternion.identity); }
 		public static void Destroy (Object obj, float t = 0) { Runtime.ScheduleDestroy(obj, t); }
 		public static void DestroyObject (Object obj, float t = 0) { Runtime.ScheduleDestroy(obj, t); }
 		public static void DontDestroyOnLoad (Object target)
@@ -62,7 +60,6 @@ namespace UnityEngine
 		internal bool m_ActiveSelf = true, m_InScene, m_KeepOnLoad;
 		string m_Tag = "Untagged";
 
-		public GameObject () : this("New Game Object") { }
 		public GameObject (string name)
 		{
 			this.name = name;
@@ -141,8 +138,6 @@ namespace UnityEngine
 		public Light light { get { return GetComponent<Light>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 
 		/// <summary>Active objects of the scene only, as in Unity.</summary>
 		public static GameObject Find (string name)
@@ -182,16 +177,12 @@ namespace UnityEngine
 		public T GetComponentInChildren<T> () where T : Component { return m_GameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false) where T : Component { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_GameObject.SendMessage(methodName, value, options); }
-		public void SendMessage (string methodName, SendMessageOptions options) { m_GameObject.SendMessage(methodName, null, options); }
 
 		public Renderer renderer { get { return m_GameObject.renderer; } }
 		public Rigidbody rigidbody { get { return m_GameObject.rigidbody; } }
 		public AudioSource audio { get { return m_GameObject.audio; } }
 		public Light light { get { return m_GameObject.light; } }
 		public Collider collider { get { return m_GameObject.collider; } }
-		public Camera camera { get { return m_GameObject.camera; } }
-		public ParticleSystem particleSystem { get { return m_GameObject.particleSystem; } }
-		public ParticleEmitter particleEmitter { get { return m_GameObject.particleEmitter; } }
 	}
 
 	public class Behaviour : Component
@@ -216,7 +207,6 @@ namespace UnityEngine
 		public void Invoke (string methodName, float time) { Runtime.AddTimer(this, methodName, time, -1); }
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Runtime.AddTimer(this, methodName, time, repeatRate); }
 		public void CancelInvoke () { Runtime.CancelTimers(this, null); }
-		public void CancelInvoke (string methodName) { Runtime.CancelTimers(this, methodName); }
 		public Coroutine StartCoroutine (IEnumerator routine) { return Runtime.StartCoroutine(this, routine, null); }
 		public Coroutine StartCoroutine (string methodName, object value = null)
 		{
@@ -232,8 +222,6 @@ namespace UnityEngine
 		public void StopCoroutine (string methodName) { Runtime.StopCoroutines(this, methodName); }
 		public static void print (object message) { Debug.Log(message); }
 	}
-
-	public enum Space { World, Self }
 
 	public class Transform : Component, IEnumerable
 	{
@@ -259,7 +247,6 @@ namespace UnityEngine
 		}
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint (Vector3 p) { return rotation * Vector3.Scale(lossyScale, p) + position; }
 		public Vector3 InverseTransformPoint (Vector3 p)

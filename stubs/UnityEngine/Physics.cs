@@ -8,7 +8,6 @@ namespace UnityEngine
 	public struct LayerMask
 	{
 		int m_Mask;
-		public int value { get { return m_Mask; } set { m_Mask = value; } }
 		public static implicit operator int (LayerMask mask) { return mask.m_Mask; }
 		public static implicit operator LayerMask (int mask) { LayerMask m = new LayerMask(); m.m_Mask = mask; return m; }
 		public static int NameToLayer (string layerName) { return ProjectSettings.Layer(layerName); }
@@ -19,19 +18,16 @@ namespace UnityEngine
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
 		public Vector3 normal { get; internal set; }
-		public float distance { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public struct ContactPoint
 	{
 		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
 	}
 
 	public class Collision
 	{
-		public Collider collider { get; internal set; }
 		public ContactPoint[] contacts { get; internal set; }
 	}
 
@@ -74,11 +70,11 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center, size = Vector3.one;
+		public Vector3 size = Vector3.one;
 
 		internal override void Shape (out Vector3 c, out Vector3 extents, out float radius)
 		{
-			c = transform.TransformPoint(center);
+			c = transform.position;
 			extents = Vector3.Scale(Abs(transform.lossyScale), size) * 0.5f;
 			radius = -1;
 		}
@@ -86,12 +82,11 @@ namespace UnityEngine
 
 	public class SphereCollider : Collider
 	{
-		public Vector3 center;
 		public float radius = 0.5f;
 
 		internal override void Shape (out Vector3 c, out Vector3 extents, out float r)
 		{
-			c = transform.TransformPoint(center);
+			c = transform.position;
 			r = radius * MaxScale(transform);
 			extents = new Vector3(r, r, r);
 		}
@@ -100,7 +95,6 @@ namespace UnityEngine
 	/// <summary>Kept simple: an upright box of radius by height; velocity is its movement in the last frame.</summary>
 	public class CharacterController : Collider
 	{
-		public Vector3 center;
 		public float radius = 0.5f, height = 2;
 		public Vector3 velocity { get; internal set; }
 
@@ -108,7 +102,7 @@ namespace UnityEngine
 
 		internal override void Shape (out Vector3 c, out Vector3 extents, out float r)
 		{
-			c = transform.TransformPoint(center);
+			c = transform.position;
 			Vector3 s = Abs(transform.lossyScale);
 			extents = new Vector3(radius * s.x, height * 0.5f * s.y, radius * s.z);
 			r = -1;
@@ -164,7 +158,7 @@ namespace UnityEngine
 				{
 					best = t;
 					found = true;
-					hitInfo = new RaycastHit { collider = c, distance = t, point = origin + dir * t - normal * swell, normal = normal };
+					hitInfo = new RaycastHit { collider = c, point = origin + dir * t - normal * swell, normal = normal };
 				}
 			}
 			return found;
@@ -265,9 +259,8 @@ namespace UnityEngine
 
 		static void Collide (Collider a, Collider b, Vector3 contact)
 		{
-			Vector3 normal = (a.transform.position - b.transform.position).normalized;
-			Runtime.SendCollision(a, new Collision { collider = b, contacts = new ContactPoint[] { new ContactPoint { point = contact, normal = normal } } });
-			Runtime.SendCollision(b, new Collision { collider = a, contacts = new ContactPoint[] { new ContactPoint { point = contact, normal = -normal } } });
+			Runtime.SendCollision(a, new Collision { contacts = new ContactPoint[] { new ContactPoint { point = contact } } });
+			Runtime.SendCollision(b, new Collision { contacts = new ContactPoint[] { new ContactPoint { point = contact } } });
 		}
 	}
 }

@@ -58,7 +58,6 @@ namespace UnityEngine
 		public static void Press (KeyCode key) { Input.Set(key, true); }
 		public static void Release (KeyCode key) { Input.Set(key, false); }
 		public static void Press (string button) { Input.buttons.Add(button); }
-		public static void Release (string button) { Input.buttons.Remove(button); }
 		public static void SetAxis (string axis, float value) { Input.axes[axis] = value; }
 		public static void MoveMouse (Vector3 position) { Input.mousePosition = position; }
 	}

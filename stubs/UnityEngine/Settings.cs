@@ -83,7 +83,6 @@ namespace UnityEngine
 		public static void LoadLevel (int index) { Runtime.pendingLevel = index; }
 		public static void LoadLevel (string name) { Runtime.pendingLevel = name; }
 		public static AsyncOperation LoadLevelAsync (int index) { return LoadAsync(index); }
-		public static AsyncOperation LoadLevelAsync (string levelName) { return LoadAsync(levelName); }
 		static AsyncOperation LoadAsync (object level)
 		{
 			Runtime.pendingAsync = new AsyncOperation { m_Level = level };
@@ -153,7 +152,6 @@ namespace UnityEngine
 		public static bool HasKey (string key) { return values.ContainsKey(key); }
 		public static void DeleteKey (string key) { if (values.Remove(key)) Write(); }
 		public static void DeleteAll () { values.Clear(); Write(); }
-		public static void Save () { Write(); }
 	}
 
 	public static class QualitySettings

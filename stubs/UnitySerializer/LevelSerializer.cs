@@ -4,7 +4,7 @@ using UnityEngine;
 public static class LevelSerializer
 {
 	// PlayerPrefs key under which the resumable save is kept.
-	private const string ResumeKey = "__RESUME__";
+	private const string ResumeKey = "LevelSerializer_Resume";
 
 	public static bool CanResume
 	{
