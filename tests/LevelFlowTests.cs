@@ -49,7 +49,7 @@ public class LevelFlowTests : Scene
 	[InlineData(true, false)]
 	public void J17_ResumesSaveUnlessFromMirror (bool fromMirror, bool resumed)
 	{
-		PlayerPrefs.SetInt("LevelSerializer_Resume", 1);
+		PlayerPrefs.SetInt("__RESUME__", 1);
 		ScryingWeapon.cameFromMirror = fromMirror;
 		Spawn();
 		Assert.Equal(resumed, Host.log.Contains("LevelSerializer: resuming the saved level"));

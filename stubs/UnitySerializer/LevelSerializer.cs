@@ -3,8 +3,8 @@ using UnityEngine;
 
 public static class LevelSerializer
 {
-	// PlayerPrefs key under which the resumable save is kept.
-	private const string ResumeKey = "LevelSerializer_Resume";
+	// PlayerPrefs key under which the resumable save is kept; StartGameButton deletes it by this name.
+	private const string ResumeKey = "__RESUME__";
 
 	public static bool CanResume
 	{
