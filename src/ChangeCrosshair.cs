@@ -5,6 +5,7 @@ public class ChangeCrosshair : vp_Interactable
 { 
 	
 	public Texture GrabStateCrosshair;
+	private Texture2D noCrosshair;
 
 	public override bool TryInteract(vp_FPPlayerEventHandler player)
 	{
@@ -33,14 +34,16 @@ public class ChangeCrosshair : vp_Interactable
 		// be null.
 		m_Player.Register(this);   // when you're sure all the components above are not null, register yourself
 
-        // While itsaTrap is not 0, a 0x0 texture replaces the crosshair.
+        // While itsaTrap is not 0, a 0x0 texture replaces the crosshair; one is made and reused.
         if (GrabStateCrosshair != null && ConstructTrap.itsaTrap==0)
         {
            m_Player.Crosshair.Set.Invoke(GrabStateCrosshair);
         }
         else
         {
-            m_Player.Crosshair.Set.Invoke(new Texture2D(0, 0));
+           if (noCrosshair == null)
+               noCrosshair = new Texture2D(0, 0);
+           m_Player.Crosshair.Set.Invoke(noCrosshair);
         }
         return true;
     }

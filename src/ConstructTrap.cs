@@ -131,7 +131,7 @@ public class ConstructTrap : MonoBehaviour {
             AudioSource.PlayClipAtPoint(startLaser, transform.position, 1f);
             playBeamSound = true;
         }
-        else if(Input.GetMouseButtonUp(1) && trapLayer){
+        else if(Input.GetMouseButtonUp(1)){
             playBeamSound = false;
         }
 

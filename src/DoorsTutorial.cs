@@ -7,7 +7,7 @@ public class DoorsTutorial : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		// The player is looked up two seconds after Start, and player stays null until then.
+		// The player is looked up two seconds after Start, or at once by an earlier touch.
 		Invoke("SetPlayer", 2f);
 	}
 	
@@ -21,6 +21,8 @@ public class DoorsTutorial : MonoBehaviour {
 	{
 		if (col.tag == "Player")
 		{
+			if (player == null)
+				SetPlayer();
 			vp_SimpleHUD other = player.GetComponent<vp_SimpleHUD>();
 			other.PassOutsideMessage("Interact with objects using 'F'");
 			Destroy(this.gameObject);

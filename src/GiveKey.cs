@@ -19,11 +19,12 @@ public class GiveKey : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A touch within the first second leaves player null and throws before the key is given.
+	/// A touch within the first second looks the player up at once.
 	/// </summary>
 	void OnTriggerEnter (Collider col){
 if(col.tag == "Player") {
-		
+		if(player == null)
+		SetPlayer();
 
 		vp_SimpleHUD simHud = player.GetComponent<vp_SimpleHUD>();
 		simHud.PassOutsideMessage("Key obtained!");

@@ -413,7 +413,8 @@ public class HUDIndicatorManager : MonoBehaviour
     public void ExtraMana()
         {
         NGUITools.SetActive (manaUpgrade.gameObject, true);
-        StartCoroutine(GiveMana());
+        StopCoroutine("GiveMana");
+        StartCoroutine("GiveMana");
         }
 
     /// <summary>
@@ -421,8 +422,8 @@ public class HUDIndicatorManager : MonoBehaviour
     /// </summary>
     IEnumerator GiveMana()
         {
-        // A second upgrade within three seconds starts another coroutine, and the first one hides
-        // the new notice early.
+        // A second upgrade within three seconds stops the first coroutine, so the new notice gets
+        // its full three seconds.
         yield return new WaitForSeconds(3);
         NGUITools.SetActive (manaUpgrade.gameObject, false);
 
@@ -432,8 +433,10 @@ public class HUDIndicatorManager : MonoBehaviour
 
     public void ExtraMana_SoulShard()
         {
+        if(manaUpgrade_SoulShard != null)
         NGUITools.SetActive (manaUpgrade_SoulShard.gameObject, true);
-        StartCoroutine(GiveMana());
+        StopCoroutine("GiveMana");
+        StartCoroutine("GiveMana");
         }
 
     IEnumerator GiveMana_SoulShard()

@@ -52,6 +52,9 @@ public class LogoShowcase : MonoBehaviour
         // or by the sequence ending.
         if(Input.GetKeyUp(KeyCode.Escape))
             {
+            // The sequence is stopped too, so it touches none of the logos destroyed here.
+            StopAllCoroutines();
+
             if(label != null)
             Destroy (label.gameObject);
 
@@ -95,7 +98,7 @@ public class LogoShowcase : MonoBehaviour
 
         title.SetActive(true);
 
-        // These objects may already be gone if Escape was pressed during the sequence.
+        // Checked for null as in Update's skip, which stops this sequence before destroying them.
         if(label != null)
         Destroy (label.gameObject);
 

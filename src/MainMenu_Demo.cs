@@ -109,7 +109,7 @@ public class MainMenu_Demo : MonoBehaviour
     IEnumerator LoadLevel()
     {
         // Trigger the update function
-        AsyncOperation async = Application.LoadLevelAsync(1);
+        async = Application.LoadLevelAsync(1);
         
         // Allow the new scene to render first
         async.allowSceneActivation = false;

@@ -35,6 +35,12 @@ public class ResetPlatforms : MonoBehaviour
 
     public void ResetPlatfs()
     {
+        // A reset still pending is finished first, so the speeds saved below are the original ones.
+        if (base.IsInvoking("ResetSpeeds"))
+        {
+            base.CancelInvoke("ResetSpeeds");
+            this.ResetSpeeds();
+        }
         if (this.platform1 != null)
         {
             vp_MovingPlatform movingPlatform1 = this.platform1.GetComponent(typeof(vp_MovingPlatform)) as vp_MovingPlatform;
@@ -75,8 +81,7 @@ public class ResetPlatforms : MonoBehaviour
     }
 
     /// <summary>
-    /// If ResetPlatfs runs again within the second, the saved speeds already read 100 and the
-    /// original ones are lost.
+    /// Gives each platform back the speed that ResetPlatfs saved.
     /// </summary>
     public void ResetSpeeds()
     {

@@ -163,6 +163,8 @@ public class StartGame : MonoBehaviour {
 		if (resurectPosition == 4) {
 			GameObject newEvilTwin = (GameObject) Instantiate(evilTwin, spawnEvilHere4.transform.position, spawnEvilHere4.transform.rotation);
 		}
+		// A twin still pending is timed anew, so an earlier timer does not remove this one.
+		CancelInvoke("Survived");
 		Invoke("Survived", 110f);
 	}
 	

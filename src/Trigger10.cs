@@ -22,8 +22,8 @@ public class Trigger10 : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider col)
 	{
-		if (col.tag == "Player") {
-			
+		if (col.tag == "Player" && onlyonce == false) {
+			onlyonce = true;
 			GameObject Player=GameObject.Find("AdvancedDemoPlayer(Clone)");
 			vp_SimpleHUD HUD = Player.GetComponent<vp_SimpleHUD>();
 			HUD.PassOutsideMessage("New journal entry!");

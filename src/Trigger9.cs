@@ -22,8 +22,9 @@ public class Trigger9 : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.tag == "Player")
+		if (col.tag == "Player" && onlyonce == false)
 		{
+			onlyonce = true;
 			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
 			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
 			test2.PassOutsideMessage("New journal entry!");

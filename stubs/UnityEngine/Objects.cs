@@ -207,6 +207,8 @@ namespace UnityEngine
 		public void Invoke (string methodName, float time) { Runtime.AddTimer(this, methodName, time, -1); }
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Runtime.AddTimer(this, methodName, time, repeatRate); }
 		public void CancelInvoke () { Runtime.CancelTimers(this, null); }
+		public void CancelInvoke (string methodName) { Runtime.CancelTimers(this, methodName); }
+		public bool IsInvoking (string methodName) { return Runtime.HasTimer(this, methodName); }
 		public Coroutine StartCoroutine (IEnumerator routine) { return Runtime.StartCoroutine(this, routine, null); }
 		public Coroutine StartCoroutine (string methodName, object value = null)
 		{
@@ -220,6 +222,7 @@ namespace UnityEngine
 			return Runtime.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
 		}
 		public void StopCoroutine (string methodName) { Runtime.StopCoroutines(this, methodName); }
+		public void StopAllCoroutines () { Runtime.StopCoroutines(this, null); }
 		public static void print (object message) { Debug.Log(message); }
 	}
 

@@ -232,6 +232,11 @@ namespace UnityEngine
 			timers.RemoveAll(t => t.owner == owner && (method == null || t.method == method));
 		}
 
+		internal static bool HasTimer (MonoBehaviour owner, string method)
+		{
+			return timers.Exists(t => t.owner == owner && t.method == method);
+		}
+
 		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator routine, string method)
 		{
 			Routine r = new Routine { owner = owner, method = method };
