@@ -112,7 +112,7 @@ public class EndBossTriggerCh5 : MonoBehaviour {
 		
 		
 		//reset spawn count, so to count the new spawns for the next round
-		StaticVariableManager.fisrtAIisDead = 0;
+		StaticVariableManager.firstAIisDead = 0;
 		StaticVariableManager.secondAIisDead = 0;
 		StaticVariableManager.thirdAIisDead = 0;
 

@@ -54,7 +54,7 @@ public class FinaLActions : MonoBehaviour {
 	void Update (){
 		
 	// The boss ending fires once, when the counters reach 4, 4 and 8.
-	if(StaticVariableManager.fisrtAIisDead == 4 && StaticVariableManager.secondAIisDead == 4 && StaticVariableManager.thirdAIisDead == 8 && finalTrigger == false){
+	if(StaticVariableManager.firstAIisDead == 4 && StaticVariableManager.secondAIisDead == 4 && StaticVariableManager.thirdAIisDead == 8 && finalTrigger == false){
 		finalTrigger = true;
 		
 		StartCoroutine( DoStuff() );
@@ -87,7 +87,7 @@ public class FinaLActions : MonoBehaviour {
 		
 		// Each later pillar waits on its own kill counts and starts only once, through its own
 		// flag.
-		if(StaticVariableManager.fisrtAIisDead == 2 && StaticVariableManager.secondAIisDead == 2&& onlyOnce2 == false){
+		if(StaticVariableManager.firstAIisDead == 2 && StaticVariableManager.secondAIisDead == 2&& onlyOnce2 == false){
 		AudioSource.PlayClipAtPoint(spawn2Sound, this.transform.position, 0.9f);
 		onlyOnce2 = true;
 		SpawnFinalEenemiesCh5 script = pillar2.GetComponent<SpawnFinalEenemiesCh5>();
@@ -102,7 +102,7 @@ public class FinaLActions : MonoBehaviour {
 		
 		}
 		
-		if(StaticVariableManager.fisrtAIisDead == 4 && StaticVariableManager.thirdAIisDead == 6 && onlyOnce4 == false){
+		if(StaticVariableManager.firstAIisDead == 4 && StaticVariableManager.thirdAIisDead == 6 && onlyOnce4 == false){
 		AudioSource.PlayClipAtPoint(spawn2Sound, this.transform.position, 0.9f);
 		onlyOnce4 = true;
 		SpawnFinalEenemiesCh5 script = pillar4.GetComponent<SpawnFinalEenemiesCh5>();

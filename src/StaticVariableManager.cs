@@ -14,7 +14,7 @@ public class StaticVariableManager : MonoBehaviour {
 
 	static public bool canCount = false;
 
-	static public int fisrtAIisDead;
+	static public int firstAIisDead;
 	static public int secondAIisDead;
 	static public int thirdAIisDead;
 	static public bool startSpawnAI = false;

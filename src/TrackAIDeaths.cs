@@ -18,7 +18,7 @@ public class TrackAIDeaths : MonoBehaviour {
 		// rises per call.
 		if(gameObject.tag == "Horror" && StaticVariableManager.canCount)
 		{
-			StaticVariableManager.fisrtAIisDead = StaticVariableManager.fisrtAIisDead +1;
+			StaticVariableManager.firstAIisDead = StaticVariableManager.firstAIisDead +1;
 			
 		} 
 		if(gameObject.tag == "Spider" && StaticVariableManager.canCount)
@@ -30,7 +30,7 @@ public class TrackAIDeaths : MonoBehaviour {
 			StaticVariableManager.thirdAIisDead = StaticVariableManager.thirdAIisDead +1;
 			
 		} 
-			Debug.Log("fisrtAIisDead" + StaticVariableManager.fisrtAIisDead);
+			Debug.Log("firstAIisDead" + StaticVariableManager.firstAIisDead);
 			Debug.Log("secondAIisDead" + StaticVariableManager.secondAIisDead);
 			Debug.Log("thirdAIisDead" + StaticVariableManager.thirdAIisDead);
 		

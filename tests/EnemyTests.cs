@@ -138,7 +138,7 @@ public class EnemyTests : Scene
 		horror.gameObject.AddComponent<AIHasDied>().target = boss.gameObject;
 		horror.gameObject.AddComponent<DestroyAI>().timer = 2;
 		horror.GotHit(100);
-		Assert.Equal(1, StaticVariableManager.fisrtAIisDead);
+		Assert.Equal(1, StaticVariableManager.firstAIisDead);
 		Assert.True(boss._anim.GetBool("GetHit1") ^ boss._anim.GetBool("GetHit2"));
 		Assert.Equal("DeadHulk", horror.tag);
 		Host.Run(1.9f);
@@ -158,7 +158,7 @@ public class EnemyTests : Scene
 		AdvancedAiEnemy enemy = Enemy(tag, 10, "FuckOffAndDie");
 		enemy.gameObject.AddComponent<TrackAIDeaths>();
 		enemy.GotHit(100);
-		Assert.Equal(new[] { first, second, third }, new[] { StaticVariableManager.fisrtAIisDead, StaticVariableManager.secondAIisDead, StaticVariableManager.thirdAIisDead });
+		Assert.Equal(new[] { first, second, third }, new[] { StaticVariableManager.firstAIisDead, StaticVariableManager.secondAIisDead, StaticVariableManager.thirdAIisDead });
 	}
 
 	[Fact]
@@ -192,7 +192,7 @@ public class EnemyTests : Scene
 			e.bossSound = Obj("BossSound");
 			e.bossLocation = Obj("Boss", 60);
 		});
-		StaticVariableManager.fisrtAIisDead = 3;
+		StaticVariableManager.firstAIisDead = 3;
 		PressF(); // does nothing before the player enters
 		MoveTo(player, At(10));
 		return dialog;
@@ -207,7 +207,7 @@ public class EnemyTests : Scene
 		Assert.False(player.GetComponent<vp_FPInput>().enabled);
 		Assert.True(escape.activeSelf && EndBossTriggerCh5.canPress);
 		Assert.False(dialog.collider1.GetComponent<BoxCollider>().enabled);
-		Assert.Equal(0, StaticVariableManager.fisrtAIisDead);
+		Assert.Equal(0, StaticVariableManager.firstAIisDead);
 		Assert.Equal("So you have come!", Message(player));
 		Host.Run(2.5f);
 		Assert.Equal("You are not welcome here, Broken One!", Message(player));
@@ -309,7 +309,7 @@ public class EnemyTests : Scene
 	{
 		GameObject[] urns = new GameObject[4];
 		FinaLActions finale = Finale(urns);
-		StaticVariableManager.fisrtAIisDead = first;
+		StaticVariableManager.firstAIisDead = first;
 		StaticVariableManager.secondAIisDead = second;
 		StaticVariableManager.thirdAIisDead = third;
 		Host.Run(6.2f);
