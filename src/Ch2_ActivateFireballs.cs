@@ -170,10 +170,10 @@ public class Ch2_ActivateFireballs : MonoBehaviour
             // Turn on the manager in which deals with the particle manager
             mgr2.enabled = true;
             //Imitation of camera shakes
-            vp_SimpleHUD ss = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
+            vp_SimpleHUD HUD = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
             // The shake happens only on this live transition, never on the already-collected path
             // in Start.
-            ss.Shake();
+            HUD.Shake();
         }
 
         // Requires the count to equal exactly 1. If the count is already past 1 when this runs,

@@ -181,8 +181,8 @@ public class EndBossTriggerCh5 : MonoBehaviour {
 		//unfreeze player and show weapon
 		vp_FPInput script2 = StaticVariableManager.player.GetComponent<vp_FPInput>();
 		script2.enabled = true;
-		LinkToCharacter zascript2 = StaticVariableManager.player.GetComponent<LinkToCharacter>();
-		zascript2.ShowWeapon();
+		LinkToCharacter linkToCharacter = StaticVariableManager.player.GetComponent<LinkToCharacter>();
+		linkToCharacter.ShowWeapon();
 		
 		
 		escapeDialogMessage.SetActive(false);

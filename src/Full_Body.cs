@@ -68,9 +68,9 @@ public class Full_Body : MonoBehaviour
             RenderSettings.ambientLight = Color.black;
 
             // Player's camera imitates shaking when the sequnece is triggered.
-            vp_SimpleHUD ss = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
+            vp_SimpleHUD HUD = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
             // Invokes the function for shaking camera. 
-            ss.Shake();
+            HUD.Shake();
 
             // Turn on ghost game object
             ghost.SetActive(true);

@@ -74,9 +74,9 @@ public class HammerTeleport : MonoBehaviour
             coffinCoverOn.SetActive(false);
 
             // Player's camera imitates shaking when the sequnece is triggered.
-            vp_SimpleHUD ss = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
+            vp_SimpleHUD HUD = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
             // Invokes the function for shaking camera. 
-            ss.Shake();
+            HUD.Shake();
         }
     }
 }

@@ -6,13 +6,13 @@ using UnityEngine;
 public class LoadingScreen : MonoBehaviour
 {
 	public GameObject loadingScreen;
-	public UISprite zaFuckingSprite;
+	public UISprite loadingSprite;
 
 	// Use this for initialization
 	void Start ()
 	{
-		zaFuckingSprite = gameObject.GetComponent<UISprite>();
-		zaFuckingSprite.enabled=false;
+		loadingSprite = gameObject.GetComponent<UISprite>();
+		loadingSprite.enabled=false;
 	}
 	
 	// Update is called once per frame
@@ -24,7 +24,7 @@ public class LoadingScreen : MonoBehaviour
 	public void ActivateLoadingScreen()
 	{
 		Screen.showCursor=false;
-		zaFuckingSprite.enabled = true;
+		loadingSprite.enabled = true;
 		// The flag has to be set before the player is destroyed and the level loads, because the
 		// next level reads it.
 		ScryingWeapon.cameFromMirror=true;//determine that _playerDemo will load from the right position

@@ -35,9 +35,9 @@ public class Open_Last_Door : MonoBehaviour
             // Open the last step.
             door.transform.Rotate(0, 90, 0);
  
-            vp_SimpleHUD ss = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
+            vp_SimpleHUD HUD = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
             // Pass text into text field which serves to display output
-            ss.PassOutsideMessage("A distant door sound is heard!");
+            HUD.PassOutsideMessage("A distant door sound is heard!");
         }
     }
 }

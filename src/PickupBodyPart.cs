@@ -22,8 +22,8 @@ public class PickupBodyPart : MonoBehaviour {
 			// For example, the second pickup shows "2/5 body parts collected!".
 			HUD.PassOutsideMessage(StaticVariableManager.bodyParts+"/5 body parts collected!");
 			
-			PlaySounds PLAYERSOOUND = StaticVariableManager.player.GetComponent<PlaySounds>();
-			PLAYERSOOUND.Gore_Pickup();
+			PlaySounds soundToPlay = StaticVariableManager.player.GetComponent<PlaySounds>();
+			soundToPlay.Gore_Pickup();
 			
 			Destroy (this.gameObject);
 		}

@@ -135,8 +135,8 @@ protected virtual void OnEnable()
 			helpIsOn_lock = false;
 			helpIsOn = false;
 			Screen.lockCursor = !Screen.lockCursor;
-		HUDIndicatorManager tutorialsave = saveCheckpoint.GetComponent<HUDIndicatorManager>();
-		tutorialsave.JournalHUD ();
+		HUDIndicatorManager indicatorManager = saveCheckpoint.GetComponent<HUDIndicatorManager>();
+		indicatorManager.JournalHUD ();
 			
 		
 		}
@@ -400,9 +400,9 @@ protected virtual void OnEnable()
 		 script2.Save();
 		 
 		 
-		 GameObject Screen= GameObject.Find ("LoadingScreen");
-			  LoadingScreen logo1 = Screen.gameObject.GetComponent<LoadingScreen>();
-			  logo1.ActivateLoadingScreen();
+		 GameObject loadingScreenObject= GameObject.Find ("LoadingScreen");
+			  LoadingScreen loadingScreen = loadingScreenObject.gameObject.GetComponent<LoadingScreen>();
+			  loadingScreen.ActivateLoadingScreen();
 			   
 	}
 		

@@ -143,8 +143,8 @@ public class StartGame : MonoBehaviour {
 			Destroy(eTwin);
 		}
 		// Relies on FindPlayer having run; before that, player is null.
-		vp_SimpleHUD myCode = player.GetComponent<vp_SimpleHUD>();
-		myCode.PassOutsideMessage("A disturbing presence is close!");
+		vp_SimpleHUD HUD = player.GetComponent<vp_SimpleHUD>();
+		HUD.PassOutsideMessage("A disturbing presence is close!");
 		AudioSource.PlayClipAtPoint(spawnTwinSound, transform.position, 0.8f);
 		// Values below 1 use the no-checkpoint spot. Values above 4 spawn no twin, but the
 		// message, the sound and the later Survived call still happen.
@@ -182,8 +182,8 @@ public class StartGame : MonoBehaviour {
 			instantiated = (GameObject) Instantiate(ParticlePrefab, eTwin.transform.position, eTwin.transform.rotation);
 			Destroy(eTwin);
 		}
-		vp_SimpleHUD myCode = player.GetComponent<vp_SimpleHUD>();
-		myCode.PassOutsideMessage("The dark presence is gone!");
+		vp_SimpleHUD HUD = player.GetComponent<vp_SimpleHUD>();
+		HUD.PassOutsideMessage("The dark presence is gone!");
 		AudioSource.PlayClipAtPoint(removeTwinSound, transform.position, 0.9f);
 	}
 

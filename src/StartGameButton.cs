@@ -23,8 +23,8 @@ public class StartGameButton : MonoBehaviour {
 	/// </summary>
 	void OnClick ()
 	{
-		LoadingScreen thisGuyForLoading = loadingScreen.GetComponent<LoadingScreen>();
-		thisGuyForLoading.ActivateLoadingScreen();
+		LoadingScreen loadingScreenScript = loadingScreen.GetComponent<LoadingScreen>();
+		loadingScreenScript.ActivateLoadingScreen();
 		deactivatePart1.SetActive(false);
 		
 		Camera thisCamera = mainCamera.GetComponent<Camera>();

@@ -26,8 +26,8 @@ public class TouchAndDie : MonoBehaviour {
 			// The delivered object is replaced by a new one at location.
 			newKaboomPrefab = Instantiate (kaboom, location.transform.position, location.transform.rotation) as GameObject;
 			// StaticVariableManager.player is set 0.5 s after scene start; before then it is null.
-			vp_SimpleHUD myCode = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
-			myCode.PassOutsideMessage("Liquid Cuprastonite delivered in Main Hall!");
+			vp_SimpleHUD HUD = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
+			HUD.PassOutsideMessage("Liquid Cuprastonite delivered in Main Hall!");
 		}
 
 	}

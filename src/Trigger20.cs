@@ -32,8 +32,8 @@ public class Trigger20 : MonoBehaviour {
 			{
 				onlyonce = true;
 				
-				vp_SimpleHUD test2 = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
-				test2.PassOutsideMessage("New journal entry!");
+				vp_SimpleHUD HUD = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
+				HUD.PassOutsideMessage("New journal entry!");
 				HUDIndicatorManager.showEntry20 = 1;
 				Destroy(this.gameObject.GetComponent<Trigger20>());
 			}

@@ -22,8 +22,8 @@ public class Trigger3 : MonoBehaviour {
 		if (col.tag == "Player")
 		{
 			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
-			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
-			test2.PassOutsideMessage("New journal entry!");
+			vp_SimpleHUD HUD = playerObject.GetComponent<vp_SimpleHUD>();
+			HUD.PassOutsideMessage("New journal entry!");
 			HUDIndicatorManager.showEntry3 = 1;
 			// Removes the whole zone object, while Start removes only this component when the
 			// entry is already unlocked.

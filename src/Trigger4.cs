@@ -22,8 +22,8 @@ public class Trigger4 : MonoBehaviour {
 		if (col.tag == "Player")
 		{
 			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
-			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
-			test2.PassOutsideMessage("New journal entry!");
+			vp_SimpleHUD HUD = playerObject.GetComponent<vp_SimpleHUD>();
+			HUD.PassOutsideMessage("New journal entry!");
 			HUDIndicatorManager.showEntry4 = 1;
 			// Destroys the whole zone object, unlike Start, which strips just this component for
 			// an already unlocked entry.

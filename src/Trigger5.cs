@@ -22,8 +22,8 @@ public class Trigger5 : MonoBehaviour {
 		if (col.tag == "Player")
 		{
 			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
-			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
-			test2.PassOutsideMessage("New journal entry!");
+			vp_SimpleHUD HUD = playerObject.GetComponent<vp_SimpleHUD>();
+			HUD.PassOutsideMessage("New journal entry!");
 			HUDIndicatorManager.showEntry5 = 1;
 			// The whole zone object goes here, whereas Start removes only this component if the
 			// entry was unlocked.

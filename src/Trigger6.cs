@@ -22,8 +22,8 @@ public class Trigger6 : MonoBehaviour {
 		if (col.tag == "Player")
 		{
 			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
-			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
-			test2.PassOutsideMessage("New journal entry!");
+			vp_SimpleHUD HUD = playerObject.GetComponent<vp_SimpleHUD>();
+			HUD.PassOutsideMessage("New journal entry!");
 			HUDIndicatorManager.showEntry6 = 1;
 			// Removes the entire zone object, while Start only removes this component once the
 			// entry is already unlocked.

@@ -25,8 +25,8 @@ public class Trigger7 : MonoBehaviour {
 			onlyonce = true;
 			
 			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
-			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
-			test2.PassOutsideMessage("New journal entry!");
+			vp_SimpleHUD HUD = playerObject.GetComponent<vp_SimpleHUD>();
+			HUD.PassOutsideMessage("New journal entry!");
 			HUDIndicatorManager.showEntry7 = 1;
 			Destroy(gameObject);
 		}

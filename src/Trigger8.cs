@@ -29,8 +29,8 @@ public class Trigger8 : MonoBehaviour {
 	public void SayIt()
 	{
 		GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
-		vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
-		test2.PassOutsideMessage("New journal entry!");
+		vp_SimpleHUD HUD = playerObject.GetComponent<vp_SimpleHUD>();
+		HUD.PassOutsideMessage("New journal entry!");
 		HUDIndicatorManager.showEntry8 = 1;
 		Destroy(gameObject);
 	}

@@ -26,8 +26,8 @@ public class Trigger9 : MonoBehaviour {
 		{
 			onlyonce = true;
 			GameObject playerObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
-			vp_SimpleHUD test2 = playerObject.GetComponent<vp_SimpleHUD>();
-			test2.PassOutsideMessage("New journal entry!");
+			vp_SimpleHUD HUD = playerObject.GetComponent<vp_SimpleHUD>();
+			HUD.PassOutsideMessage("New journal entry!");
 			HUDIndicatorManager.showEntry9 = 1;
 			// Removes the whole zone object, while Start removes only this component when entry
 			// nine is already unlocked.

@@ -19,9 +19,9 @@ public class teleportBack1 : MonoBehaviour
     {
         if (col.tag == "Player")
         {
-            GameObject gameObject = GameObject.Find("AdvancedDemoPlayer(Clone)");
-            gameObject.transform.position = this.target.transform.position;
-            gameObject.transform.rotation = this.target.transform.rotation;
+            GameObject player = GameObject.Find("AdvancedDemoPlayer(Clone)");
+            player.transform.position = this.target.transform.position;
+            player.transform.rotation = this.target.transform.rotation;
         }
     }
 }

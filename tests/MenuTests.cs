@@ -242,9 +242,9 @@ public class MenuTests : Scene
 		GameObject player = StaticVariableManager.player = new GameObject("AdvancedDemoPlayer(Clone)");
 		LoadingScreen screen = Level.Make<UISprite>("LoadingScreen", Vector3.zero).gameObject.AddComponent<LoadingScreen>();
 		Host.Step();
-		Assert.False(screen.zaFuckingSprite.enabled);
+		Assert.False(screen.loadingSprite.enabled);
 		screen.ActivateLoadingScreen();
-		Assert.True(screen.zaFuckingSprite.enabled);
+		Assert.True(screen.loadingSprite.enabled);
 		Assert.False(Screen.showCursor);
 		Assert.True(ScryingWeapon.cameFromMirror);
 		Host.Step();
