@@ -47,7 +47,7 @@ public class AIGhostsManager : MonoBehaviour {
 		}
 		
 	void Spawn1 (){
-	GameObject instantiated = Instantiate (prefabToInstantiate, startingPoint.transform.position, startingPoint.transform.rotation) as GameObject;
+	Instantiate (prefabToInstantiate, startingPoint.transform.position, startingPoint.transform.rotation);
 	}
 	
 	/// <summary>

@@ -192,7 +192,7 @@ public class ConstructTrap : MonoBehaviour {
         mouseWorldPos = ray.origin + 1.0f * ray.direction;
 
         // Instantiate the game object
-        GameObject newGameObject = (GameObject)Instantiate(prefabToInstantiate, mouseWorldPos, Quaternion.identity);
+        Instantiate(prefabToInstantiate, mouseWorldPos, Quaternion.identity);
 
         // For particle effect 
         damagePrefab = Instantiate(particle, mouseWorldPos, Quaternion.Euler(0, 0, 0)) as GameObject;

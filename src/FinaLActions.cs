@@ -151,7 +151,7 @@ public class FinaLActions : MonoBehaviour {
 	script2.enabled = false;
 	
 	// The mirror effect appears first; the objects it reveals turn on a second later.
-	GameObject instantiated = Instantiate (spawnMirrorEffect, spawnMirrorLocation.transform.position, spawnMirrorLocation.transform.rotation) as GameObject;
+	Instantiate (spawnMirrorEffect, spawnMirrorLocation.transform.position, spawnMirrorLocation.transform.rotation);
 	AudioSource.PlayClipAtPoint(teleport_spell, this.transform.position, 0.8f);
 	
 		yield return new WaitForSeconds(1f);

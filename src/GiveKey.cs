@@ -31,7 +31,6 @@ if(col.tag == "Player") {
 		
 		PlaySounds soundToPlay = player.GetComponent<PlaySounds>();
 		soundToPlay.Key_Pickup();
-		GiveKey giveKeyScript = player.GetComponent<GiveKey>();
 		
 		// The unlock flag is static, so it holds across every door reading it until reset.
 		RotateDoorKey.unlocked = true;

@@ -42,7 +42,7 @@ public class InstaKillEnemy : MonoBehaviour
 				if(RateCount>=Rate && (theTarget!=null))
 				{
 					
-					AdvancedAiEnemy AIEnemyScript = (AdvancedAiEnemy)theTarget.GetComponent<AdvancedAiEnemy>();
+					AdvancedAiEnemy AIEnemyScript = theTarget.GetComponent<AdvancedAiEnemy>();
 					AIEnemyScript.GotHit(Damage);
 					// Resetting the timer keeps a gap of at least one second between hits.
 					RateCount=0;

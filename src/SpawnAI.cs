@@ -20,7 +20,7 @@ Invoke("InstantiateAI", 3f);
 	
 	void InstantiateAI() {
 	
-	GameObject instance = (GameObject)Instantiate(prefabToInstantiate, location.transform.position, location.transform.rotation);
+	Instantiate(prefabToInstantiate, location.transform.position, location.transform.rotation);
 	
 		
 }

@@ -28,9 +28,9 @@ public class SpawnAICH2 : MonoBehaviour {
 				
 			// One instance goes at each of the three locations, using that location's position and
 			// rotation.
-			GameObject instantiated = Instantiate (prefabToInstantiate, location1.transform.position, location1.transform.rotation) as GameObject;
-			GameObject instantiated2 = Instantiate (prefabToInstantiate, location2.transform.position, location2.transform.rotation) as GameObject;
-			GameObject instantiated3 = Instantiate (prefabToInstantiate, location3.transform.position, location3.transform.rotation) as GameObject;
+			Instantiate (prefabToInstantiate, location1.transform.position, location1.transform.rotation);
+			Instantiate (prefabToInstantiate, location2.transform.position, location2.transform.rotation);
+			Instantiate (prefabToInstantiate, location3.transform.position, location3.transform.rotation);
 		}
 	}
 }

@@ -8,7 +8,7 @@ public GameObject theCrate;
 	void Start () {
 	
 		// One crate is spawned at this spawner's own position and rotation when it starts.
-		GameObject instance = (GameObject)Instantiate(theCrate, transform.position, transform.rotation);
+		Instantiate(theCrate, transform.position, transform.rotation);
 	}
 	
 	// Update is called once per frame

@@ -49,7 +49,7 @@ public class SpawnFinalEenemiesCh5 : MonoBehaviour {
 		// Any unset enemy type is skipped, so a pillar can spawn fewer than four.
 		if(enemyType1 != null){
 			GameObject enemyPrefab = Instantiate (enemyType1, enemyLocation1.transform.position, enemyLocation1.transform.rotation) as GameObject;
-			GameObject teleportPrefab = Instantiate (teleport, enemyLocation1.transform.position, enemyLocation1.transform.rotation) as GameObject;
+			Instantiate (teleport, enemyLocation1.transform.position, enemyLocation1.transform.rotation);
 				
 			// Each spawned enemy gets AIHasDied pointing at the boss so its death can be tracked.
 			sc1 = (AIHasDied) enemyPrefab.AddComponent("AIHasDied"); 
@@ -58,7 +58,7 @@ public class SpawnFinalEenemiesCh5 : MonoBehaviour {
 		}
 		if(enemyType2 != null){
 			GameObject enemyPrefab2 = Instantiate (enemyType2, enemyLocation2.transform.position, enemyLocation2.transform.rotation) as GameObject;
-			GameObject teleportPrefab2 = Instantiate (teleport, enemyLocation2.transform.position, enemyLocation2.transform.rotation) as GameObject;
+			Instantiate (teleport, enemyLocation2.transform.position, enemyLocation2.transform.rotation);
 		
 			sc2 = (AIHasDied) enemyPrefab2.AddComponent("AIHasDied"); 
 		 	sc2.target = boss;
@@ -66,7 +66,7 @@ public class SpawnFinalEenemiesCh5 : MonoBehaviour {
 		}
 		if(enemyType3 != null){
 			GameObject enemyPrefab3 = Instantiate (enemyType3, enemyLocation3.transform.position, enemyLocation3.transform.rotation) as GameObject;
-			GameObject teleportPrefab3 = Instantiate (teleport, enemyLocation3.transform.position, enemyLocation3.transform.rotation) as GameObject;
+			Instantiate (teleport, enemyLocation3.transform.position, enemyLocation3.transform.rotation);
 		
 			sc3 = (AIHasDied) enemyPrefab3.AddComponent("AIHasDied"); 
 		 	sc3.target = boss;
@@ -74,7 +74,7 @@ public class SpawnFinalEenemiesCh5 : MonoBehaviour {
 		}
 		if(enemyType4 != null){
 			GameObject enemyPrefab4 = Instantiate (enemyType4, enemyLocation4.transform.position, enemyLocation4.transform.rotation) as GameObject;
-			GameObject teleportPrefab4 = Instantiate (teleport, enemyLocation4.transform.position, enemyLocation4.transform.rotation) as GameObject;
+			Instantiate (teleport, enemyLocation4.transform.position, enemyLocation4.transform.rotation);
 		
 			sc4 = (AIHasDied) enemyPrefab4.AddComponent("AIHasDied"); 
 		 	sc4.target = boss;

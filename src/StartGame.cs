@@ -57,21 +57,21 @@ public class StartGame : MonoBehaviour {
 		 // earlier chapter (2, 4, 7, 11) seen in a later chapter, spawns at the chapter start and
 		 // plays the intro line.
 		 if (Checkpoint == 0 || (Checkpoint == 2 && chapterNumber != 1)||( Checkpoint == 4 && chapterNumber != 2)||(Checkpoint == 7 && chapterNumber != 3)||(Checkpoint == 11 && chapterNumber != 4)){
-			 GameObject newPrefab = (GameObject) Instantiate(prefabToInstantiate, location.transform.position, location.transform.rotation);
+			 Instantiate(prefabToInstantiate, location.transform.position, location.transform.rotation);
 			 StartCoroutine(SayVoiceLine1());
 		}
 		else if ((Checkpoint == 1 && chapterNumber == 1) || (Checkpoint == 3 && chapterNumber == 2) ||(Checkpoint == 5 && chapterNumber == 3)||(Checkpoint == 8 && chapterNumber == 4)||(Checkpoint == 12 && chapterNumber == 5)) {
 			// Player spawns 1.5 units below the marker: a marker at y = 3 gives y = 1.5.
-			GameObject newPrefab = (GameObject) Instantiate(prefabToInstantiate, checkpoint1.transform.position-new Vector3(0,1.5f,0), checkpoint1.transform.rotation);
+			Instantiate(prefabToInstantiate, checkpoint1.transform.position-new Vector3(0,1.5f,0), checkpoint1.transform.rotation);
 		} 
 		 else if ((Checkpoint == 2 && chapterNumber == 1) ||(Checkpoint == 4 && chapterNumber == 2)||(Checkpoint == 6 && chapterNumber == 3)||(Checkpoint == 9 && chapterNumber == 4) ||(Checkpoint == 13 && chapterNumber == 5)) {
-			GameObject newPrefab = (GameObject) Instantiate(prefabToInstantiate, checkpoint2.transform.position-new Vector3(0,1.5f,0), checkpoint2.transform.rotation);
+			Instantiate(prefabToInstantiate, checkpoint2.transform.position-new Vector3(0,1.5f,0), checkpoint2.transform.rotation);
 		} 
 		else if ((Checkpoint == 7 && chapterNumber == 3)||(Checkpoint == 10 && chapterNumber == 4)||(Checkpoint == 14 && chapterNumber == 5)) {
-			GameObject newPrefab = (GameObject) Instantiate(prefabToInstantiate, checkpoint3.transform.position-new Vector3(0,1.5f,0), checkpoint3.transform.rotation);
+			Instantiate(prefabToInstantiate, checkpoint3.transform.position-new Vector3(0,1.5f,0), checkpoint3.transform.rotation);
 		} 
 		else if (Checkpoint == 11 && chapterNumber == 4) {
-			GameObject newPrefab = (GameObject) Instantiate(prefabToInstantiate, checkpoint4.transform.position-new Vector3(0,1.5f,0), checkpoint4.transform.rotation);
+			Instantiate(prefabToInstantiate, checkpoint4.transform.position-new Vector3(0,1.5f,0), checkpoint4.transform.rotation);
 		}
 
 
@@ -149,19 +149,19 @@ public class StartGame : MonoBehaviour {
 		// Values below 1 use the no-checkpoint spot. Values above 4 spawn no twin, but the
 		// message, the sound and the later Survived call still happen.
 		if (resurectPosition < 1) {
-			GameObject newEvilTwin = (GameObject) Instantiate(evilTwin, noCheckpointSpawnEvilHere.transform.position, noCheckpointSpawnEvilHere.transform.rotation);
+			Instantiate(evilTwin, noCheckpointSpawnEvilHere.transform.position, noCheckpointSpawnEvilHere.transform.rotation);
 			}
 		if (resurectPosition == 1) {
-			GameObject newEvilTwin = (GameObject) Instantiate(evilTwin, spawnEvilHere1.transform.position, spawnEvilHere1.transform.rotation);
+			Instantiate(evilTwin, spawnEvilHere1.transform.position, spawnEvilHere1.transform.rotation);
 		}
 		if (resurectPosition == 2) {
-			GameObject newEvilTwin = (GameObject) Instantiate(evilTwin, spawnEvilHere2.transform.position, spawnEvilHere2.transform.rotation);
+			Instantiate(evilTwin, spawnEvilHere2.transform.position, spawnEvilHere2.transform.rotation);
 			}
 		if (resurectPosition == 3) {
-			GameObject newEvilTwin = (GameObject) Instantiate(evilTwin, spawnEvilHere3.transform.position, spawnEvilHere3.transform.rotation);
+			Instantiate(evilTwin, spawnEvilHere3.transform.position, spawnEvilHere3.transform.rotation);
 		}
 		if (resurectPosition == 4) {
-			GameObject newEvilTwin = (GameObject) Instantiate(evilTwin, spawnEvilHere4.transform.position, spawnEvilHere4.transform.rotation);
+			Instantiate(evilTwin, spawnEvilHere4.transform.position, spawnEvilHere4.transform.rotation);
 		}
 		// A twin still pending is timed anew, so an earlier timer does not remove this one.
 		CancelInvoke("Survived");

@@ -37,7 +37,6 @@ public class TouchAndActivate : MonoBehaviour {
 		vp_SimpleHUD script = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();	
 		script.PassOutsideMessage("Investigate the main hall!");
 		
-		vp_SimpleHUD script2 = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();	
-		script2.Shake();
+		script.Shake();
 	}
 }

@@ -42,12 +42,11 @@ public class TrapDetector : MonoBehaviour
 				// With Rate 2, a hit lands after 2 seconds of accumulated stay, so 4 hits take at
 				// least 8 seconds.
 				if (RateCount >= Rate && (theTarget != null)) {
-					AdvancedAiEnemy AIEnemyScript = (AdvancedAiEnemy)theTarget.GetComponent<AdvancedAiEnemy> ();
+					AdvancedAiEnemy AIEnemyScript = theTarget.GetComponent<AdvancedAiEnemy> ();
 					AIEnemyScript.GotHit (Damage);
 					
 					//make sounds come from the target of the beam, not from here
-					GameObject clone = (GameObject)
-							Instantiate (prefabToInstantiate, theTarget.transform.position, Quaternion.identity);
+					Instantiate (prefabToInstantiate, theTarget.transform.position, Quaternion.identity);
 					RateCount = 0;
 					counter--;
 				}
