@@ -32,7 +32,7 @@ void OnMouseEnter(){
 		// Highlights red and plays the sound only with a saved game and while the menu is not
 		// deactivated.
 		if(MainMenu.alreadyHasGame == 1 && MainMenu.deactivate == false){
-			renderer.material.color = new Color(1, 0, 0, 1);
+			renderer.material.color = Color.red;
 			AudioSource.PlayClipAtPoint(selected, transform.position, 0.2f);
 		}
 }

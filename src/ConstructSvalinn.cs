@@ -155,7 +155,7 @@ public class ConstructSvalinn : MonoBehaviour {
         newGameObject.transform.parent = svalinnLocation.transform;
 
         // For particle effect 
-        damagePrefab = Instantiate(particle, svalinnLocation.transform.position, Quaternion.Euler(0, 0, 0)) as GameObject;
+        damagePrefab = Instantiate(particle, svalinnLocation.transform.position, Quaternion.identity) as GameObject;
 
         // Decrease counter
         counterSvalinn -= 1;

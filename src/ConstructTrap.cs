@@ -195,7 +195,7 @@ public class ConstructTrap : MonoBehaviour {
         Instantiate(prefabToInstantiate, mouseWorldPos, Quaternion.identity);
 
         // For particle effect 
-        damagePrefab = Instantiate(particle, mouseWorldPos, Quaternion.Euler(0, 0, 0)) as GameObject;
+        damagePrefab = Instantiate(particle, mouseWorldPos, Quaternion.identity) as GameObject;
         
         // Decrease counter and release the click lock
         counterTrap -= 1;

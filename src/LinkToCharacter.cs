@@ -34,7 +34,7 @@ public class LinkToCharacter : MonoBehaviour {
 	
 	public void StopMoving(){
 		
-		m_Player.InputMoveVector.Set(new Vector2(0.0f,0.0f));
+		m_Player.InputMoveVector.Set(Vector2.zero);
      
 	}
 	

@@ -205,7 +205,7 @@ protected virtual void OnEnable()
 			charcontrol.enabled = false;
 			}
 			journalOn_lock = true;
-			m_Player.InputMoveVector.Set(new Vector2(0,  0));
+			m_Player.InputMoveVector.Set(Vector2.zero);
 			
 		}
 		else if (!journalOn && journalOn_lock )
@@ -311,7 +311,7 @@ protected virtual void OnEnable()
 		 AudioSource.PlayClipAtPoint(scryIn, transform.position , 1f);
 			 disableControls = true;
 			  ParticlePrefabTunnel = (GameObject)  Instantiate( tunnelEffect,  CameraMain.transform.position, CameraMain.transform.rotation);
-			  m_Player.InputMoveVector.Set(new Vector2(0,  0));
+			  m_Player.InputMoveVector.Set(Vector2.zero);
 			 Invoke("Teleport" , 7f);
 			
 			 }
@@ -332,7 +332,7 @@ protected virtual void OnEnable()
 		 AudioSource.PlayClipAtPoint(scryIn, transform.position , 1f);
 			 disableControls = true;
 			  ParticlePrefabTunnel = (GameObject)  Instantiate( tunnelEffect,  CameraMain.transform.position, CameraMain.transform.rotation);
-			  m_Player.InputMoveVector.Set(new Vector2(0,  0));
+			  m_Player.InputMoveVector.Set(Vector2.zero);
 			 Invoke("Teleport" , 7f);
 			
 			 }
