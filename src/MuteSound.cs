@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class MuteSound : MonoBehaviour
 	{
-    public MuteSound()
-        {
-        }
-
     void Start()
         {
         }
