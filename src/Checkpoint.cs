@@ -63,8 +63,8 @@ public class Checkpoint : MonoBehaviour {
             AudioSource.PlayClipAtPoint(fire_ignite, transform.position, 1f);
 
             // Pass non-destroy player the fade in restart position
-            var trigger = StaticVariableManager.player.GetComponent<vp_DamageHandler>();
-            trigger.SavePosition();
+            var damageHandler = StaticVariableManager.player.GetComponent<vp_DamageHandler>();
+            damageHandler.SavePosition();
 
             // Save HUD message
             var HUD = StaticVariableManager.player.GetComponent<vp_SimpleHUD>();
